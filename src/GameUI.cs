@@ -369,7 +369,7 @@ public class GameUI : MonoBehaviour {
     /// <summary>
     /// Clears the floating energy labels first so they do not sit above the dialog.
     /// </summary>
-    public void ShowMessageBox(string _text, UnityAction okEvent, UnityAction cancelEvent) {
+    public void ShowMessageBox(string _text, UnityAction okEvent, UnityAction cancelEvent = null) {
         RemoveAllEnergyLabels();
         messageBox.Show(_text, okEvent, cancelEvent);
     }
