@@ -1,8 +1,8 @@
 /*
  * One shop slot, configured in Start from the Data.bank entry whose id matches the GameObject's
  * name. It shows the price times 50, a localized header, loot rows, and a coin button that closes
- * the four bank screens and deducts the price. PreShow, Showing and Show form the fade Bank uses
- * to reveal slots in sequence.
+ * the four bank screens, deducts the price and grants the bundle's loot. PreShow, Showing and
+ * Show form the fade Bank uses to reveal slots in sequence.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -106,6 +106,12 @@ public class BankSlot : MonoBehaviour {
 							return;
 						}
 						CloudOnce.CloudVariables.Coins -= crystalPrice;
+						// Energy goes straight to the counter, since AddLoot drops energy.
+						foreach (string pair in b.loot.Split(new string[]{","},System.StringSplitOptions.RemoveEmptyEntries)) {
+							string[] p = pair.Split (new string[]{":"},System.StringSplitOptions.RemoveEmptyEntries);
+							if (p [0] == "energy") CloudOnce.CloudVariables.Energy += int.Parse (p [1]);
+							else GameUI.instance.AddLoot (coinButton.transform.position, p [0], -1, int.Parse (p [1]));
+						}
 					});
 				}
 				if (tcount != null) {

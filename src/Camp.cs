@@ -3,6 +3,7 @@
  * key count plus keys 1..n. Once LevelManager reports init, Init rebuilds each stored object from
  * the template with the same name. Placing an object adds it to the list and takes one of that
  * item from GameUI; when scripted, placing also runs the object's place script and saves.
+ * Removing an object gives its item back and saves.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -75,7 +76,10 @@ public class Camp : MonoBehaviour
 
     public void RemoveObject(GameObject go)
     {
-        guids.Remove(go);
+        // An object still being placed is not in the list and its item was never taken.
+        if (guids.Remove(go))
+            GameUI.instance.AddItem(go.name);
+        Save();
     }
 
     /// <summary>

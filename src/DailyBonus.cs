@@ -77,6 +77,7 @@ void Start() {
     gameObject.SetActive(false);
 
     close.onClick.AddListener(()=>{
+        Close();
     });
 }
 
@@ -154,7 +155,28 @@ public void Show() {
         return;
     }
 
-    
+    InitGuid();
+    // A cycle starts at the first Show and again once every gift is collected; gift n is ready
+    // once n-1 periods of timeForEachGift have passed since its start.
+    if(!guid.Contains("start") || CollectedAll()) {
+        guid.Clear();
+        guid.Add("start", Backend.currentTime.ToBinary().ToString());
+    }
+    DateTime start = DateTime.FromBinary(long.Parse(guid.Get("start")));
+    bool gotOne = false;
+    for(int i = 0; i < gifts.Length; ++i) {
+        if((Backend.currentTime - start).TotalSeconds >= i * timeForEachGift) { guid.Add("ready" + (i + 1).ToString()); }
+        gotOne |= guid.Contains("ready" + (i + 1).ToString()) && !guid.Contains("collected" + (i + 1).ToString());
+        UpdateChest(i);
+    }
+    GameUI.instance.needSave = true;
+
+    // Opens only with a gift to claim.
+    if(!gotOne) { return; }
+    GameUI.instance.uiContainer.SetActive(false);
+    GameUI.instance.uiCurrency.SetActive(false);
+    gameObject.SetActive(true);
+    transform.GetComponentInChildren<UIAnimation>().Show();
 }
 
 }

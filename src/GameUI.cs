@@ -364,6 +364,14 @@ public class GameUI : MonoBehaviour {
                     okEvent();
             }
         });
+        box.onClick.RemoveAllListeners();
+        box.onClick.AddListener(() => {
+            GameObject go = moveObject.gameObject;
+            moveObject.Cancel();
+            CancelMove();
+            Camp.instance.RemoveObject(go);
+            Destroy(go);
+        });
     }
     
     /// <summary>
@@ -1214,6 +1222,7 @@ public class GameUI : MonoBehaviour {
     }
 
     public static void CancelAllNotifications() {
+        Device.LocalNotifications.CancelAll();
     }
 
     public void InitNotifications() {
@@ -1271,9 +1280,11 @@ public class GameUI : MonoBehaviour {
     }
 
     public void SendNotification(int id, DateTime dt, string title, string message, string ticker, string iconSmall = "", string iconBig = "", bool sound = true, bool vibrate = true, bool lights = true, Color32 color = new Color32(), string fileName = "") {
+        Device.LocalNotifications.Send(id, dt, title, message);
     }
 
     public static void ClearLocalNotificationsInPanel() {
+        Device.LocalNotifications.ClearDelivered();
     }
 
     /// <summary>
@@ -1293,6 +1304,7 @@ public class GameUI : MonoBehaviour {
     }
 
     public void ReviewGame() {
+        Device.StoreReview.Open();
     }
 
     /// <summary>

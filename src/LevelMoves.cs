@@ -19,6 +19,7 @@ public class LevelMoves : Level
 
     public override void OnMove()
     {
+        _movesUsed++;
         if (numMoves - _movesUsed == 0)
         {
             if (currentScore >= targetScore)

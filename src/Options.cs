@@ -84,6 +84,9 @@ public class Options : MonoBehaviour
         cancel.onClick.RemoveAllListeners();
         cancel.onClick.AddListener(() => { Close(); });
 
+        inspector.onClick.RemoveAllListeners();
+        inspector.onClick.AddListener(() => { if (GameUI.instance != null) GameUI.instance.inspector.gameObject.SetActive(true); });
+
         if (LevelManager.instance != null)
         {
             LevelManager.instance.clickDelay = 0.5f;

@@ -33,3 +33,113 @@
 // builder can set fields first, as a designer would). Outside builders AddComponent runs Awake/OnEnable at once (if active in hierarchy).
 // Layout: src/Resources and src/StreamingAssets are copied to AppContext.BaseDirectory/Resources and /StreamingAssets.
 // Packages: none beyond the framework (System.Text.Json is fine). Implicit usings are off. The lead writes stubs/CloudOnce.
+//
+// Timing of the calls (this stand-in): input calls are queued and take effect at the start of the next
+// Frame(), at most one change per key or button a frame (a press then a release queued together come on
+// two frames). PressUI/ReleaseUI dispatch their pointer events in the next frame, before Start/Update;
+// moving the pointer while a UI press is held drags (IBeginDragHandler/IDragHandler/IEndDragHandler).
+// A frame: input; UI pointer events and Return for the focused InputField; Start (components awoken
+// before this frame); Update; engine components (NavMeshAgent, VideoPlayer, AudioSource, layout
+// groups); coroutines; LateUpdate; OnGUI; deferred Destroy; pending scene load; time advances.
+// Exceptions thrown by game code are printed (type, message, top stack line) and the frame goes on.
+using System;
+using System.Collections.Generic;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public static class EngineHost
+    {
+        public static float step = 1f / 30f;
+        public static int screenWidth = 1920, screenHeight = 1080;
+        public static Action<string> output = Console.WriteLine;
+        /// <summary>Folder of the PlayerPrefs file prefs.json (null: in memory only).</summary>
+        public static string dataDir;
+        /// <summary>Set by Application.Quit().</summary>
+        public static bool quitRequested;
+
+        internal static void Print(string line) => output?.Invoke(line);
+
+        public static void Reset()
+        {
+            Engine.Reset();
+            Time.Reset();
+            Input.Reset();
+            InputField.focused = null;
+            EventSystem.ResetPointer();
+            quitRequested = false;
+            Application.isFocused = true;
+            PlayerPrefs.Load();
+        }
+
+        public static void Register(string scene, Action build)
+        {
+            int i = Engine.scenes.FindIndex(s => s.name == scene);
+            if (i >= 0) Engine.scenes[i] = (scene, build); else Engine.scenes.Add((scene, build));
+        }
+
+        public static void Open(string scene) => Engine.OpenNow(scene);
+        public static void Frame() => Engine.RunFrame();
+        /// <summary>Frames for that much game time at step seconds each (rounded up).</summary>
+        public static void Run(float seconds)
+        {
+            int n = (int)Math.Ceiling(seconds / step - 1e-4);
+            for (int i = 0; i < n; i++) Engine.RunFrame();
+        }
+
+        public static void PointerDown(Vector3 screen) { Input.mousePosition = screen; Input.QueueMouse(0, true); }
+        public static void PointerMove(Vector3 screen) => Input.mousePosition = screen;
+        public static void PointerUp() => Input.QueueMouse(0, false);
+        public static void KeyDown(KeyCode k) { Input.Queue(k, true); Input.Queue(k, false); }
+        public static void HoldKey(KeyCode k, bool held) => Input.Queue(k, held);
+
+        /// <summary>Pointer to the object's screen point and down; in the next frame OnPointerDown goes to the
+        /// first pointer-down handler from go up its parents (a Selectable), and an InputField there gets focus.</summary>
+        public static void PressUI(GameObject go)
+        {
+            if (go == null) return;
+            PointerDown(go.transform.position);
+            EventSystem.pendingPress = go;
+        }
+        /// <summary>Pointer up; in the next frame OnPointerUp, and OnPointerClick (a Button's onClick, when it is
+        /// active, enabled and interactable) if the pointer is still on the pressed object.</summary>
+        public static void ReleaseUI()
+        {
+            PointerUp();
+            EventSystem.pendingRelease = true;
+        }
+
+        public static void Type(string text)
+        {
+            var f = InputField.focused;
+            if (f != null && !f.destroyed && f.gameObject.activeInHierarchy) f.text = text;
+        }
+
+        public static void Focus(bool focus)
+        {
+            Application.isFocused = focus;
+            Engine.Broadcast("OnApplicationFocus", new object[] { focus });
+            Engine.Broadcast("OnApplicationPause", new object[] { !focus });
+        }
+
+        public static void Quit() => PlayerPrefs.Save();
+
+        public static IEnumerable<GameObject> Objects() => Engine.allObjects.FindAll(g => !g.destroyed);
+
+        // ---- extras for the host ----
+        /// <summary>The active scene's name.</summary>
+        public static string activeScene => Engine.activeScene;
+        /// <summary>"root/child/..." path of an object.</summary>
+        public static string PathOf(GameObject g)
+        {
+            string p = g.name;
+            for (var x = g.parentGo; x != null; x = x.parentGo) p = x.name + "/" + p;
+            return p;
+        }
+        /// <summary>The focused InputField, or null.</summary>
+        public static InputField FocusedInput => InputField.focused != null && InputField.focused.isActiveAndEnabled ? InputField.focused : null;
+        /// <summary>The topmost UI graphic at a screen point (as GraphicRaycaster sees it), or null.</summary>
+        public static GameObject UIObjectAt(Vector2 screen) => GraphicRaycaster.TopmostAt(screen);
+    }
+}

@@ -1,0 +1,193 @@
+// The start's command shell (DESIGN 3): registers the scene builders, opens the menu and runs
+// one typed command at a time, returning what was printed meanwhile.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Shell
+{
+    readonly StringBuilder buffer = new StringBuilder();
+    readonly bool echo;
+
+    public bool Quit { get; private set; }
+
+    public Shell(string dataDir) : this(dataDir, false) { }
+
+    public Shell(string dataDir, bool echo)
+    {
+        this.echo = echo;
+        if (dataDir != null) Directory.CreateDirectory(dataDir);
+        EngineHost.dataDir = dataDir;
+        EngineHost.Reset();
+        EngineHost.output = Print;
+        EngineHost.Register("menu", Scenes.BuildMenu);
+        EngineHost.Register("loading", Scenes.BuildLoading);
+        EngineHost.Register("intro", Scenes.BuildIntro);
+        Levels.Register();
+        Battle.Register();
+        EngineHost.Register("outro", Scenes.BuildOutro);
+        EngineHost.Register("empty", Scenes.BuildEmpty);
+        EngineHost.Open("menu");
+    }
+
+    void Print(string line)
+    {
+        buffer.AppendLine(line);
+        if (echo) Console.WriteLine(line);
+    }
+
+    public string Run(string command)
+    {
+        buffer.Clear();
+        if (!Quit)
+        {
+            try { Execute(command.Trim()); }
+            catch (Exception e) { Print("error: " + e.Message); }
+        }
+        return buffer.ToString();
+    }
+
+    static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+    void Execute(string line)
+    {
+        int sp = line.IndexOf(' ');
+        string cmd = sp < 0 ? line : line.Substring(0, sp);
+        string arg = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+        string[] args = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        GameObject go;
+        switch (cmd)
+        {
+            case "": break;
+            case "wait": EngineHost.Run(Num(arg)); break;
+            case "screen": Screen(); break;
+            case "world": World(); break;
+            case "click":
+                if ((go = Find(arg, true)) == null) break;
+                EngineHost.PressUI(go); EngineHost.Frame();
+                EngineHost.ReleaseUI(); EngineHost.Frame();
+                break;
+            case "press":
+                if ((go = Find(arg, true)) == null) break;
+                EngineHost.PressUI(go); EngineHost.Frame();
+                break;
+            case "move": EngineHost.PointerMove(new Vector3(Num(args[0]), Num(args[1]), 0)); EngineHost.Frame(); break;
+            case "release": EngineHost.ReleaseUI(); EngineHost.Frame(); break;
+            case "tap":
+                if ((go = Find(arg, false)) == null) break;
+                EngineHost.PointerDown(Camera.main.WorldToScreenPoint(go.transform.position)); EngineHost.Frame();
+                EngineHost.PointerUp(); EngineHost.Frame();
+                break;
+            case "key": EngineHost.KeyDown(Key(arg)); EngineHost.Frame(); break;
+            case "hold":
+                EngineHost.HoldKey(Key(args[0]), true);
+                EngineHost.Run(Num(args[1]));
+                EngineHost.HoldKey(Key(args[0]), false);
+                break;
+            case "type": EngineHost.Type(arg); EngineHost.Frame(); break;
+            case "pause": EngineHost.Focus(false); EngineHost.Frame(); break;
+            case "resume": EngineHost.Focus(true); EngineHost.Frame(); break;
+            case "quit": EngineHost.Quit(); Quit = true; break;
+            default: Print("unknown command: " + cmd); break;
+        }
+        if (EngineHost.quitRequested && !Quit) { EngineHost.Quit(); Quit = true; }
+    }
+
+    static KeyCode Key(string k) { return (KeyCode)Enum.Parse(typeof(KeyCode), k, true); }
+
+    static bool Active(GameObject go)
+    {
+        for (Transform t = go.transform; t != null; t = t.parent)
+            if (!t.gameObject.activeSelf) return false;
+        return true;
+    }
+
+    static string Path(GameObject go)
+    {
+        string p = go.name;
+        for (Transform t = go.transform.parent; t != null; t = t.parent) p = t.name + "/" + p;
+        return p;
+    }
+
+    static bool IsUi(GameObject go)
+    {
+        for (Transform t = go.transform; t != null; t = t.parent)
+            if (t.GetComponent<RectTransform>() != null) return true;
+        return false;
+    }
+
+    // Hidden behind a fully transparent canvas group (a closed panel, a spent fade).
+    static bool Hidden(GameObject go)
+    {
+        for (Transform t = go.transform; t != null; t = t.parent)
+        {
+            var cg = t.GetComponent<CanvasGroup>();
+            if (cg != null && cg.alpha <= 0) return true;
+        }
+        return false;
+    }
+
+    GameObject Find(string path, bool ui)
+    {
+        foreach (GameObject go in EngineHost.Objects())
+        {
+            if (!Active(go) || IsUi(go) != ui) continue;
+            string p = Path(go);
+            if (p == path || p.EndsWith("/" + path)) return go;
+        }
+        Print("not found: " + path);
+        return null;
+    }
+
+    static string F(float f) { return f.ToString("0.##", CultureInfo.InvariantCulture); }
+
+    void Screen()
+    {
+        Print("scene " + SceneManager.GetActiveScene().name);
+        foreach (GameObject go in EngineHost.Objects())
+        {
+            if (!IsUi(go) || !Active(go) || Hidden(go)) continue;
+            var sb = new StringBuilder();
+            var text = go.GetComponent<Text>();
+            if (text != null && text.enabled && !string.IsNullOrEmpty(text.text)) sb.Append(" \"" + text.text.Replace("\n", "\\n") + "\"");
+            var input = go.GetComponent<InputField>();
+            if (input != null) sb.Append(" [input \"" + input.text + "\"]");
+            var button = go.GetComponent<Button>();
+            if (button != null && button.enabled) sb.Append(" [button]");
+            var image = go.GetComponent<Image>();
+            if (image != null && image.enabled)
+            {
+                if (image.sprite != null) sb.Append(" [image]");
+                if (image.fillAmount < 1) sb.Append(" fill=" + F(image.fillAmount));
+                if (image.sprite != null && (image.color.r < 1 || image.color.a < 1)) sb.Append(" color=" + F(image.color.r));
+            }
+            var cg = go.GetComponent<CanvasGroup>();
+            if (cg != null && cg.alpha < 1) sb.Append(" alpha=" + F(cg.alpha));
+            if (sb.Length > 0) Print(Path(go) + sb);
+        }
+    }
+
+    static readonly HashSet<Type> managers = new HashSet<Type> { typeof(Backend), typeof(MusicPlayer), typeof(LocalizationLoader), typeof(SplashSettings) };
+
+    void World()
+    {
+        foreach (GameObject go in EngineHost.Objects())
+        {
+            if (IsUi(go) || !Active(go) || go.GetComponent<Camera>() != null) continue;
+            bool shown = go.GetComponent<Renderer>() != null || go.GetComponent<Collider>() != null;
+            foreach (var c in go.GetComponents<MonoBehaviour>())
+                if (c != null && !managers.Contains(c.GetType()) && c.GetType().Assembly != typeof(MonoBehaviour).Assembly) shown = true;
+            if (!shown) continue;
+            Vector3 p = go.transform.position;
+            string line = Path(go) + " (" + F(p.x) + ", " + F(p.y) + ", " + F(p.z) + ")";
+            var sr = go.GetComponent<SpriteRenderer>();
+            if (sr != null && sr.color.a < 1) line += " alpha=" + F(sr.color.a);
+            Print(line);
+        }
+    }
+}

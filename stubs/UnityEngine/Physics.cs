@@ -1,0 +1,231 @@
+// Part of the plain stand-in for the Unity engine: colliders as world-space boxes and spheres
+// (following the transform's position and lossy scale; rotation ignored), and Physics queries
+// over the enabled colliders of active objects.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+        public Collider collider { get; set; }
+        public Transform transform => collider?.transform;
+        public Rigidbody rigidbody => collider?.attachedRigidbody;
+    }
+
+    public class Collider : Component
+    {
+        bool _enabled = true;
+        public bool enabled { get => _enabled; set => _enabled = value; }
+        public bool isTrigger;
+        public PhysicMaterial material, sharedMaterial;
+        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
+        /// <summary>World axis-aligned box (a 1-unit box around the object for a plain Collider).</summary>
+        public virtual Bounds bounds => new Bounds(transform.position, Abs(transform.lossyScale));
+        internal static Vector3 Abs(Vector3 v) => new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
+        internal bool Live => !destroyed && _enabled && gameObject != null && gameObject.activeInHierarchy;
+
+        /// <summary>Nearest hit of the ray on this collider within maxDistance (origin inside: no hit, as in Unity).</summary>
+        public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+        {
+            hit = default;
+            if (!Intersect(ray, out float d, out Vector3 n) || d > maxDistance) return false;
+            hit = new RaycastHit { point = ray.GetPoint(d), distance = d, normal = n, collider = this };
+            return true;
+        }
+        internal virtual bool Intersect(Ray ray, out float d, out Vector3 normal)
+        {
+            var b = bounds;
+            normal = Vector3.zero;
+            if (b.Contains(ray.origin) || !b.IntersectRay(ray, out d)) { d = 0; return false; }
+            var p = ray.GetPoint(d) - b.center;
+            var e = b.extents;
+            float bx = e.x > 0 ? Math.Abs(p.x) / e.x : 0, by = e.y > 0 ? Math.Abs(p.y) / e.y : 0, bz = e.z > 0 ? Math.Abs(p.z) / e.z : 0;
+            normal = bx >= by && bx >= bz ? new Vector3(Math.Sign(p.x), 0, 0) : by >= bz ? new Vector3(0, Math.Sign(p.y), 0) : new Vector3(0, 0, Math.Sign(p.z));
+            return true;
+        }
+        public Vector3 ClosestPoint(Vector3 p) => bounds.ClosestPoint(p);
+        public Vector3 ClosestPointOnBounds(Vector3 p) => bounds.ClosestPoint(p);
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center = Vector3.zero;
+        public Vector3 size = Vector3.one;
+        public override Bounds bounds => new Bounds(transform.TransformPoint(center), Vector3.Scale(Abs(transform.lossyScale), Abs(size)));
+    }
+
+    public class SphereCollider : Collider
+    {
+        public Vector3 center = Vector3.zero;
+        public float radius = 0.5f;
+        float WorldRadius { get { var s = Abs(transform.lossyScale); return radius * Math.Max(s.x, Math.Max(s.y, s.z)); } }
+        public override Bounds bounds => new Bounds(transform.TransformPoint(center), Vector3.one * (2 * WorldRadius));
+        internal override bool Intersect(Ray ray, out float d, out Vector3 normal)
+        {
+            Vector3 c = transform.TransformPoint(center), oc = ray.origin - c;
+            float r = WorldRadius, b = Vector3.Dot(oc, ray.direction), cc = oc.sqrMagnitude - r * r;
+            d = 0; normal = Vector3.zero;
+            if (cc <= 0) return false;
+            float disc = b * b - cc;
+            if (disc < 0) return false;
+            d = -b - (float)Math.Sqrt(disc);
+            if (d < 0) return false;
+            normal = (ray.GetPoint(d) - c).normalized;
+            return true;
+        }
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center = Vector3.zero;
+        public float radius = 0.5f, height = 2f;
+        public int direction = 1;
+        public override Bounds bounds
+        {
+            get
+            {
+                var s = new Vector3(radius * 2, radius * 2, radius * 2); s[direction] = Math.Max(height, radius * 2);
+                return new Bounds(transform.TransformPoint(center), Vector3.Scale(Abs(transform.lossyScale), s));
+            }
+        }
+    }
+
+    /// <summary>Treated as its object's box (renderer bounds when there is a renderer).</summary>
+    public class MeshCollider : Collider
+    {
+        public bool convex;
+        public Mesh sharedMesh;
+        public override Bounds bounds { get { var r = GetComponent<Renderer>(); return r != null ? r.bounds : base.bounds; } }
+    }
+
+    public class PhysicMaterial : Object { }
+    public class Mesh : Object { public Bounds bounds; }
+
+    public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
+    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    /// <summary>No simulation: velocity moves the object each frame unless kinematic.</summary>
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity, angularVelocity;
+        public bool isKinematic, useGravity = true, detectCollisions = true;
+        public float mass = 1, drag, angularDrag = 0.05f;
+        public RigidbodyConstraints constraints;
+        public Vector3 position { get => transform.position; set => transform.position = value; }
+        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
+        public void MovePosition(Vector3 p) => transform.position = p;
+        public void MoveRotation(Quaternion r) => transform.rotation = r;
+        public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force) { if (!isKinematic) velocity += mode == ForceMode.Impulse || mode == ForceMode.VelocityChange ? f / (mode == ForceMode.Impulse ? mass : 1) : f * Time.deltaTime / mass; }
+        public void Sleep() { velocity = Vector3.zero; }
+        public void WakeUp() { }
+        internal override bool ticks => true;
+        internal override void EngineTick() { if (!isKinematic && velocity != Vector3.zero) transform.position += velocity * Time.deltaTime; }
+    }
+
+    public static class Physics
+    {
+        public const int DefaultRaycastLayers = -5;
+        public const int AllLayers = -1;
+        public const int IgnoreRaycastLayer = 4;
+        public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
+        public static bool queriesHitTriggers { get; set; } = true;
+
+        static IEnumerable<Collider> Live(int layerMask)
+        {
+            foreach (var c in Engine.components.ToArray())
+                if (c is Collider col && col.Live && (layerMask & (1 << col.gameObject.layer)) != 0) yield return col;
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            hitInfo = default;
+            bool any = false;
+            foreach (var c in Live(layerMask))
+                if (c.Raycast(ray, out var h, maxDistance) && (!any || h.distance < hitInfo.distance)) { hitInfo = h; any = true; }
+            return any;
+        }
+        public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(ray, out _, maxDistance, layerMask);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+            => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+            => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
+        /// <summary>Every hit, nearest first.</summary>
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            var l = new List<RaycastHit>();
+            foreach (var c in Live(layerMask)) if (c.Raycast(ray, out var h, maxDistance)) l.Add(h);
+            l.Sort((a, b) => a.distance.CompareTo(b.distance));
+            return l.ToArray();
+        }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+            => RaycastAll(new Ray(origin, direction), maxDistance, layerMask);
+        public static int RaycastNonAlloc(Ray ray, RaycastHit[] results, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        {
+            var a = RaycastAll(ray, maxDistance, layerMask);
+            int n = Math.Min(a.Length, results.Length);
+            Array.Copy(a, results, n);
+            return n;
+        }
+
+        /// <summary>Colliders whose bounds come within radius of position.</summary>
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
+        {
+            var l = new List<Collider>();
+            foreach (var c in Live(layerMask)) if (c.bounds.SqrDistance(position) <= radius * radius) l.Add(c);
+            return l.ToArray();
+        }
+        public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask = AllLayers)
+        {
+            var a = OverlapSphere(position, radius, layerMask);
+            int n = Math.Min(a.Length, results.Length);
+            Array.Copy(a, results, n);
+            return n;
+        }
+        public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation = default, int layerMask = AllLayers)
+        {
+            var box = new Bounds(center, halfExtents * 2);
+            var l = new List<Collider>();
+            foreach (var c in Live(layerMask)) if (c.bounds.Intersects(box)) l.Add(c);
+            return l.ToArray();
+        }
+        public static bool CheckSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers) => OverlapSphere(position, radius, layerMask).Length > 0;
+
+        /// <summary>Overlap of the two colliders' bounds with each placed at the given position:
+        /// the direction and distance that move A out of B along the axis of least overlap.</summary>
+        public static bool ComputePenetration(Collider colliderA, Vector3 positionA, Quaternion rotationA,
+            Collider colliderB, Vector3 positionB, Quaternion rotationB, out Vector3 direction, out float distance)
+        {
+            direction = Vector3.zero; distance = 0;
+            if (colliderA == null || colliderB == null) return false;
+            var a = colliderA.bounds; a.center += positionA - colliderA.transform.position;
+            var b = colliderB.bounds; b.center += positionB - colliderB.transform.position;
+            if (!a.Intersects(b)) return false;
+            float best = float.PositiveInfinity;
+            for (int i = 0; i < 3; i++)
+            {
+                float push = a.max[i] - b.min[i], pull = b.max[i] - a.min[i];
+                if (push < best) { best = push; direction = Vector3.zero; direction[i] = -1; }
+                if (pull < best) { best = pull; direction = Vector3.zero; direction[i] = 1; }
+            }
+            distance = best;
+            return best > 0;
+        }
+        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
+        public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
+        public static void SyncTransforms() { }
+    }
+
+    public struct LayerMask
+    {
+        public int value;
+        public static implicit operator int(LayerMask m) => m.value;
+        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
+        public static int GetMask(params string[] names) { int m = 0; foreach (var n in names) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
+        static readonly string[] builtin = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+        public static int NameToLayer(string name) { int i = Array.IndexOf(builtin, name); return i >= 0 ? i : -1; }
+        public static string LayerToName(int layer) => layer >= 0 && layer < builtin.Length ? builtin[layer] : "";
+    }
+}
