@@ -158,9 +158,12 @@ public static class Levels
 	{
 		var pos = new Vector3(x, 0, z);
 		var go = Obj(name, parent, pos);
-		go.AddComponent<BoxCollider>().size = new Vector3(1, 0.2f, 1);
+		var box = go.AddComponent<BoxCollider>();
+		box.size = new Vector3(1, 0.2f, 1);
 		Add<Guid>(go).guid = name;
 		var s = Add<Soil>(go);
+		// Serialized too: the plant tool sweeps the inactive fourth plot before its Start.
+		s.collider = box;
 		s.highlight = Obj("highlight", go.transform, pos);
 		s.plants = new List<GameObject>();
 		foreach (string crop in new[] { "flax", "mandragora", "potato" })

@@ -48,12 +48,11 @@ public static partial class Scenes
         return b;
     }
 
-    public static T Panel<T>(string name, Transform parent, float x = 960, float y = 540) where T : Component
+    public static T Panel<T>(string name, Transform parent, bool animated = true) where T : Component
     {
-        var go = Obj(name, parent, x, y, 1000, 700);
+        var go = Obj(name, parent, 960, 540, 1000, 700);
         go.AddComponent<Image>();
-        go.AddComponent<CanvasGroup>();
-        go.AddComponent<UIAnimation>();
+        if (animated) go.AddComponent<UIAnimation>();
         return go.AddComponent<T>();
     }
 

@@ -166,7 +166,7 @@ public static partial class Scenes
 
         var label = Put<Text>(ui, "priceLabel", hud, 960, 540, 100, 40);
         Child("coin", label.transform, -40);
-        Put<Image>(ui, "hintArrow", hud, 960, 540, 60, 60);
+        Put<GameObject>(ui, "hintArrow", hud, 960, 540, 60, 60).AddComponent<Image>();
         Put<Image>(ui, "arrowup", hud, 960, 540, 60, 60);
         ui.move = Obj("move", hud, 960, 540, 0, 0);
         Put<GameObject>(ui, "moveToolBlocker", ui.move.transform, 960, 540, 1920, 1080).AddComponent<Image>();
@@ -221,7 +221,7 @@ public static partial class Scenes
         DailyBonusPanel(ui, hud);
         ui.splendid = Panel<Splendid>("Splendid", hud);
         Fill(ui.splendid);
-        ui.inspector = Panel<Inspector>("Inspector", hud);
+        ui.inspector = Panel<Inspector>("Inspector", hud, false);
         Fill(ui.inspector);
     }
 

@@ -22,9 +22,13 @@ public class Shell
     {
         this.echo = echo;
         if (dataDir != null) Directory.CreateDirectory(dataDir);
+        // The objects of an earlier game go first (saving into their own folder), then the
+        // PlayerPrefs of this one are read.
+        EngineHost.Reset();
         EngineHost.dataDir = dataDir;
         EngineHost.Reset();
         EngineHost.output = Print;
+        GUI.lastLabel = null;
         EngineHost.Register("menu", Scenes.BuildMenu);
         EngineHost.Register("loading", Scenes.BuildLoading);
         EngineHost.Register("intro", Scenes.BuildIntro);
@@ -92,10 +96,19 @@ public class Shell
             case "type": EngineHost.Type(arg); EngineHost.Frame(); break;
             case "pause": EngineHost.Focus(false); EngineHost.Frame(); break;
             case "resume": EngineHost.Focus(true); EngineHost.Frame(); break;
-            case "quit": EngineHost.Quit(); Quit = true; break;
+            case "quit": Stop(); break;
             default: Print("unknown command: " + cmd); break;
         }
-        if (EngineHost.quitRequested && !Quit) { EngineHost.Quit(); Quit = true; }
+        if (EngineHost.quitRequested && !Quit) Stop();
+    }
+
+    // Quitting: every object goes (OnDestroy, where the HUD saves), then PlayerPrefs are written.
+    void Stop()
+    {
+        foreach (GameObject go in EngineHost.Objects())
+            if (go != null && go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
+        EngineHost.Quit();
+        Quit = true;
     }
 
     static KeyCode Key(string k) { return (KeyCode)Enum.Parse(typeof(KeyCode), k, true); }
@@ -170,6 +183,9 @@ public class Shell
             if (cg != null && cg.alpha < 1) sb.Append(" alpha=" + F(cg.alpha));
             if (sb.Length > 0) Print(Path(go) + sb);
         }
+        // What OnGUI drew since the last look (the fps label).
+        if (GUI.lastLabel != null) Print("gui \"" + GUI.lastLabel + "\"");
+        GUI.lastLabel = null;
     }
 
     static readonly HashSet<Type> managers = new HashSet<Type> { typeof(Backend), typeof(MusicPlayer), typeof(LocalizationLoader), typeof(SplashSettings) };

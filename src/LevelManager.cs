@@ -128,16 +128,15 @@ public class LevelManager : MonoBehaviour {
 		BuildClouds();
 		levelLoadingProgress = 0.5f;
 
-		// onenter entries are run once and removed; a dialog they open replaces the saved one.
+		// onenter entries are run once and removed; a dialog they open replaces the saved one. The
+		// entry named after the scene is made here, as ParseScript adds to it only when it exists.
 		string dialog = data.currentDialog;
-		GuidSavedState enter = ss == null ? null : ss.state.Find(s => s.guid == scene);
-		if (enter != null) {
-			List<GuidState> scripts = enter.state.FindAll(s => s.key == "onenter");
-			enter.state.RemoveAll(s => s.key == "onenter");
-			GameUI.instance.needSave = true;
-			foreach (GuidState s in scripts)
-				GameUI.instance.ParseScript(s.val);
-		}
+		GuidSavedState enter = GameUI.instance.AssignGuid(scene, scene);
+		List<GuidState> scripts = enter.state.FindAll(s => s.key == "onenter");
+		enter.state.RemoveAll(s => s.key == "onenter");
+		GameUI.instance.needSave = true;
+		foreach (GuidState s in scripts)
+			GameUI.instance.ParseScript(s.val);
 
 		if (!string.IsNullOrEmpty(dialog) && data.currentDialog == dialog)
 			GameUI.instance.ShowDialog(dialog);

@@ -30,13 +30,16 @@ namespace UnityEngine
         {
             get
             {
+                if (IsMain(cached)) return cached;
+                cached = null;
                 foreach (var c in Engine.components)
-                    if (c is Camera cam && !cam.destroyed && cam.enabled && cam.gameObject.activeInHierarchy &&
-                        (cam.gameObject.tag == "MainCamera" || cam.gameObject.name == "Main Camera" || cam.gameObject.tag == "Main Camera"))
-                        return cam;
+                    if (c is Camera cam && IsMain(cam)) return cached = cam;
                 return null;
             }
         }
+        static Camera cached;
+        static bool IsMain(Camera cam) => cam != null && !cam.destroyed && cam.enabled && cam.gameObject.activeInHierarchy &&
+            (cam.gameObject.tag == "MainCamera" || cam.gameObject.name == "Main Camera" || cam.gameObject.tag == "Main Camera");
         public static Camera current => main;
         public static Camera[] allCameras
         {

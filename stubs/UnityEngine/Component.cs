@@ -33,8 +33,6 @@ namespace UnityEngine
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); _go?.Collect(results, true, includeInactive); }
         public T GetComponentInParent<T>() => _go != null ? _go.GetComponentInParent<T>() : default;
         public T[] GetComponentsInParent<T>(bool includeInactive = false) => _go != null ? _go.GetComponentsInParent<T>(includeInactive) : new T[0];
-        public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => _go?.SendMessage(method, value, options);
-        public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => _go?.BroadcastMessage(method, value, options);
 
         /// <summary>Engine components that act each frame (NavMeshAgent, VideoPlayer) override this.</summary>
         internal virtual void EngineTick() { }

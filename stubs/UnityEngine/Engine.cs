@@ -20,7 +20,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<(Object obj, double due)> pendingDestroy = new List<(Object, double)>();
         static readonly List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
-        internal static bool building;
+        internal static bool building, inFrame;
         internal static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         internal static string activeScene = "";
         internal static int activeSceneIndex = -1;
@@ -34,6 +34,7 @@ namespace UnityEngine
         {
             building = false;
             foreach (var r in roots.ToArray()) DestroyNow(r);
+            foreach (var r in roots.ToArray()) MarkDestroyed(r); // made by OnDestroy handlers
             roots.Clear(); allObjects.Clear(); components.Clear(); behaviours.Clear(); coroutines.Clear();
             pendingDestroy.Clear(); pendingAwake.Clear(); scenes.Clear();
             building = false; activeScene = ""; activeSceneIndex = -1; pendingScene = null;
@@ -83,7 +84,11 @@ namespace UnityEngine
                 if (complain) Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + name + " couldn't be called.");
                 return false;
             }
-            try { m.Invoke(mb, args); }
+            try
+            {
+                var r = m.Invoke(mb, args);
+                if (r is IEnumerator routine) StartCoroutine(mb, routine); // IEnumerator Start() runs as a coroutine
+            }
             catch (TargetInvocationException e) { LogException(e.InnerException ?? e); }
             catch (Exception e) { LogException(e); }
             return true;
@@ -125,6 +130,7 @@ namespace UnityEngine
             c.gameObject = g;
             g.components.Add(c);
             components.Add(c);
+            if (building) InitSerialized(c, 0); // a scene object: as deserialized from the scene
             if (c is Graphic || c is Selectable || c is CanvasGroup || c is Canvas) g.AddComponent(typeof(RectTransform));
             if (c is MonoBehaviour mb)
             {
@@ -144,8 +150,13 @@ namespace UnityEngine
 
         internal static void Activate(GameObject g)
         {
-            if (building || g.destroyed) return;
-            foreach (var c in g.components.ToArray()) if (c is MonoBehaviour mb) WakeAndEnable(mb);
+            if (g.destroyed) return;
+            foreach (var c in g.components.ToArray())
+                if (c is MonoBehaviour mb)
+                {
+                    if (!building) WakeAndEnable(mb);
+                    else if (!pendingAwake.Contains(mb)) pendingAwake.Add(mb); // a builder activated it: wake it with the scene
+                }
             foreach (var ch in g.childGos.ToArray()) if (ch.activeSelf && ch.activeInHierarchy) Activate(ch);
         }
 
@@ -219,7 +230,7 @@ namespace UnityEngine
                     continue;
                 }
                 object y = top.Current;
-                c.waitFrame = Time.frameCount + 1;
+                c.waitFrame = inFrame ? Time.frameCount + 1 : Time.frameCount; // between frames: the coming one is next
                 c.waitTime = double.NegativeInfinity;
                 c.waitFor = null;
                 switch (y)
@@ -349,6 +360,12 @@ namespace UnityEngine
         // ---- frame ----
         internal static void RunFrame()
         {
+            inFrame = true;
+            try { FrameBody(); } finally { inFrame = false; }
+        }
+
+        static void FrameBody()
+        {
             Input.BeginFrame();
             EventSystem.Process();
             var snapshot = behaviours.ToArray();
@@ -368,7 +385,7 @@ namespace UnityEngine
             foreach (var mb in behaviours.ToArray())
                 if (!mb.destroyed && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy) Send(mb, "OnGUI");
             ApplyDestroys();
-            if (pendingScene != null) { var s = pendingScene; pendingScene = null; LoadSceneNow(s); }
+            if (pendingScene != null) { var s = pendingScene; pendingScene = null; LoadSceneNow(s); ApplyDestroys(); }
             Compact();
             Input.EndFrame();
             Time.Advance();
@@ -387,6 +404,7 @@ namespace UnityEngine
             ApplyDestroys();
             pendingScene = null;
             LoadSceneNow(scene);
+            ApplyDestroys();
             Compact();
         }
 
@@ -419,7 +437,7 @@ namespace UnityEngine
             var root = CloneGo(src, map, null);
             root.name = src.name + "(Clone)";
             foreach (var kv in new List<KeyValuePair<object, object>>(map))
-                if (kv.Key is Component sc && !(sc is Transform)) CopyFields(sc, kv.Value, map, 0);
+                if (kv.Key is Component sc && !(sc is Transform)) { CopyFields(sc, kv.Value, map, 0); InitSerialized(kv.Value, 0); }
             if (parent != null)
             {
                 if (worldStays) root.transform.SetParent(parent, true);
@@ -511,7 +529,34 @@ namespace UnityEngine
             return engine ? v : Skip;
         }
 
+        /// <summary>As Unity's serializer leaves a scene object or an Instantiate clone: null
+        /// serialized fields of a game script become "" (strings), empty lists and arrays, and new
+        /// instances of [Serializable] classes (filled the same way, a few levels deep).</summary>
+        internal static void InitSerialized(object o, int depth)
+        {
+            if (depth > 7 || o.GetType().Assembly == engineAssembly) return;
+            for (var t = o.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                    var ft = f.FieldType;
+                    var v = f.GetValue(o);
+                    if (v == null)
+                    {
+                        if (ft == typeof(string)) v = "";
+                        else if (ft.IsArray && ft.GetArrayRank() == 1) v = Array.CreateInstance(ft.GetElementType(), 0);
+                        else if (IsList(ft)) v = Activator.CreateInstance(ft);
+                        else if (Serializable(ft) && !typeof(Object).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null) v = Activator.CreateInstance(ft);
+                        else continue;
+                        f.SetValue(o, v);
+                    }
+                    if (Serializable(ft) && !typeof(Object).IsAssignableFrom(ft)) InitSerialized(v, depth + 1);
+                }
+        }
+
         static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
-        static bool Serializable(Type t) => t.IsSerializable && t.IsClass && !typeof(Delegate).IsAssignableFrom(t) && !t.IsArray && t != typeof(string) && !t.IsGenericType;
+        /// <summary>A plain [Serializable] class of the game's (not the framework's: Unity serializes neither).</summary>
+        static bool Serializable(Type t) => t.IsSerializable && t.IsClass && !typeof(Delegate).IsAssignableFrom(t) && !t.IsArray && !t.IsGenericType
+            && !(t.Namespace ?? "").StartsWith("System");
     }
 }

@@ -70,6 +70,7 @@ namespace UnityEngine
             EventSystem.ResetPointer();
             quitRequested = false;
             Application.isFocused = true;
+            Screen.fullScreen = true;
             PlayerPrefs.Load();
         }
 

@@ -143,9 +143,6 @@ namespace UnityEngine.EventSystems
         public virtual Camera eventCamera => null;
     }
 
-    public class BaseInputModule : UIBehaviour { }
-    public class StandaloneInputModule : BaseInputModule { }
-
     public static class ExecuteEvents
     {
         public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);

@@ -103,6 +103,9 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive)
         {
+            // The object's own components answer even while it is inactive (the panels' Close
+            // runs on hidden panels); children only when active or includeInactive.
+            var own = GetComponent<T>(); if (own != null) return own;
             var l = new List<T>(); Collect(l, true, includeInactive);
             return l.Count > 0 ? l[0] : default;
         }
@@ -130,20 +133,6 @@ namespace UnityEngine
             if (destroyed || (!includeInactive && !activeInHierarchy)) return;
             foreach (var c in components) if (!c.destroyed && c is T t) into.Add(t);
             if (deep) foreach (var ch in childGos.ToArray()) ch.Collect(into, true, includeInactive);
-        }
-
-        public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool any = false;
-            foreach (var c in components.ToArray())
-                if (c is MonoBehaviour mb) any |= Engine.Send(mb, method, value == null ? null : new[] { value }, false);
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + method + " has no receiver!");
-        }
-        public void SendMessage(string method, SendMessageOptions options) => SendMessage(method, null, options);
-        public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (var mb in GetComponentsInChildren<MonoBehaviour>()) Engine.Send(mb, method, value == null ? null : new[] { value }, false);
         }
 
         /// <summary>Active object by name, or by path "a/b/c" (each a direct child of the one before;
@@ -177,15 +166,6 @@ namespace UnityEngine
             Engine.Walk(g => { if (g.activeInHierarchy && g.tag == tag) l.Add(g); });
             return l.ToArray();
         }
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            var g = new GameObject(type.ToString());
-            g.AddComponent<MeshRenderer>();
-            if (type == PrimitiveType.Sphere) g.AddComponent<SphereCollider>(); else g.AddComponent<BoxCollider>();
-            return g;
-        }
     }
 
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }

@@ -63,7 +63,7 @@ namespace UnityEngine
         static List<FieldInfo> Fields(Type type)
         {
             var chain = new List<Type>();
-            for (var t = type; t != null && t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(ScriptableObject) && t != typeof(ValueType); t = t.BaseType)
+            for (var t = type; t != null && t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(ValueType); t = t.BaseType)
                 chain.Insert(0, t);
             var l = new List<FieldInfo>();
             foreach (var t in chain)

@@ -176,10 +176,11 @@ namespace UnityEngine
         public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
         public static Resolution[] resolutions => new[] { currentResolution };
         public static Rect safeArea => new Rect(0, 0, width, height);
-        /// <summary>Resizes the host's screen and prints a line.</summary>
+        /// <summary>Prints a line and keeps fullScreen; the host's screen (EngineHost.screenWidth/Height,
+        /// which width, height and the cameras report) stays as the host set it.</summary>
         public static void SetResolution(int w, int h, bool full)
         {
-            EngineHost.screenWidth = w; EngineHost.screenHeight = h; fullScreen = full;
+            fullScreen = full;
             EngineHost.Print("screen: " + w + "x" + h + (full ? " fullscreen" : " windowed"));
         }
         public static void SetResolution(int w, int h, bool full, int refreshRate) => SetResolution(w, h, full);

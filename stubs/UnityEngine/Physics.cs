@@ -13,7 +13,6 @@ namespace UnityEngine
         public float distance { get; set; }
         public Collider collider { get; set; }
         public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public class Collider : Component
@@ -21,8 +20,6 @@ namespace UnityEngine
         bool _enabled = true;
         public bool enabled { get => _enabled; set => _enabled = value; }
         public bool isTrigger;
-        public PhysicMaterial material, sharedMaterial;
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
         /// <summary>World axis-aligned box (a 1-unit box around the object for a plain Collider).</summary>
         public virtual Bounds bounds => new Bounds(transform.position, Abs(transform.lossyScale));
         internal static Vector3 Abs(Vector3 v) => new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
@@ -77,52 +74,6 @@ namespace UnityEngine
             normal = (ray.GetPoint(d) - c).normalized;
             return true;
         }
-    }
-
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center = Vector3.zero;
-        public float radius = 0.5f, height = 2f;
-        public int direction = 1;
-        public override Bounds bounds
-        {
-            get
-            {
-                var s = new Vector3(radius * 2, radius * 2, radius * 2); s[direction] = Math.Max(height, radius * 2);
-                return new Bounds(transform.TransformPoint(center), Vector3.Scale(Abs(transform.lossyScale), s));
-            }
-        }
-    }
-
-    /// <summary>Treated as its object's box (renderer bounds when there is a renderer).</summary>
-    public class MeshCollider : Collider
-    {
-        public bool convex;
-        public Mesh sharedMesh;
-        public override Bounds bounds { get { var r = GetComponent<Renderer>(); return r != null ? r.bounds : base.bounds; } }
-    }
-
-    public class PhysicMaterial : Object { }
-    public class Mesh : Object { public Bounds bounds; }
-
-    public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    /// <summary>No simulation: velocity moves the object each frame unless kinematic.</summary>
-    public class Rigidbody : Component
-    {
-        public Vector3 velocity, angularVelocity;
-        public bool isKinematic, useGravity = true, detectCollisions = true;
-        public float mass = 1, drag, angularDrag = 0.05f;
-        public RigidbodyConstraints constraints;
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void MoveRotation(Quaternion r) => transform.rotation = r;
-        public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force) { if (!isKinematic) velocity += mode == ForceMode.Impulse || mode == ForceMode.VelocityChange ? f / (mode == ForceMode.Impulse ? mass : 1) : f * Time.deltaTime / mass; }
-        public void Sleep() { velocity = Vector3.zero; }
-        public void WakeUp() { }
-        internal override bool ticks => true;
-        internal override void EngineTick() { if (!isKinematic && velocity != Vector3.zero) transform.position += velocity * Time.deltaTime; }
     }
 
     public static class Physics
@@ -216,16 +167,5 @@ namespace UnityEngine
         public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
         public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
         public static void SyncTransforms() { }
-    }
-
-    public struct LayerMask
-    {
-        public int value;
-        public static implicit operator int(LayerMask m) => m.value;
-        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
-        public static int GetMask(params string[] names) { int m = 0; foreach (var n in names) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
-        static readonly string[] builtin = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-        public static int NameToLayer(string name) { int i = Array.IndexOf(builtin, name); return i >= 0 ? i : -1; }
-        public static string LayerToName(int layer) => layer >= 0 && layer < builtin.Length ? builtin[layer] : "";
     }
 }

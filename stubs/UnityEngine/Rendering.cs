@@ -10,7 +10,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         bool _enabled = true;
-        [NonSerialized] List<Material> mats;
+        List<Material> mats;
         public bool enabled { get => _enabled; set => _enabled = value; }
         public bool isVisible => _enabled && gameObject != null && gameObject.activeInHierarchy;
         public int sortingOrder { get; set; }
@@ -29,20 +29,7 @@ namespace UnityEngine
     }
 
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; public Transform rootBone; }
-    public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
-    public class LineRenderer : Renderer
-    {
-        public int positionCount;
-        public float startWidth = 1, endWidth = 1;
-        public Color startColor = Color.white, endColor = Color.white;
-        public bool useWorldSpace = true;
-        [NonSerialized] Vector3[] pts = new Vector3[0];
-        public void SetPosition(int i, Vector3 p) { if (pts.Length < positionCount) Array.Resize(ref pts, positionCount); if (i < pts.Length) pts[i] = p; }
-        public Vector3 GetPosition(int i) => i < pts.Length ? pts[i] : Vector3.zero;
-        public void SetPositions(Vector3[] p) { pts = (Vector3[])p.Clone(); positionCount = p.Length; }
-    }
-
+    public class SkinnedMeshRenderer : Renderer { }
     public enum SpriteDrawMode { Simple, Sliced, Tiled }
     public class SpriteRenderer : Renderer
     {
@@ -264,14 +251,6 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { stateName = state, normalizedTime = 1 };
     }
 
-    public class Animation : Behaviour
-    {
-        public bool isPlaying { get; private set; }
-        public bool Play() { isPlaying = true; return true; }
-        public bool Play(string name) { isPlaying = true; return true; }
-        public void Stop() => isPlaying = false;
-    }
-
     public class AudioClip : Object
     {
         public AudioClip() { }
@@ -313,18 +292,5 @@ namespace UnityEngine
     {
         public static float volume { get; set; } = 1f;
         public static bool pause { get; set; }
-    }
-
-    public class ParticleSystem : Component
-    {
-        public bool isPlaying { get; private set; }
-        public bool isStopped => !isPlaying;
-        public void Play() => isPlaying = true;
-        public void Play(bool withChildren) => isPlaying = true;
-        public void Stop() => isPlaying = false;
-        public void Stop(bool withChildren) => isPlaying = false;
-        public void Pause() => isPlaying = false;
-        public void Clear() { }
-        public void Emit(int count) { }
     }
 }

@@ -187,49 +187,6 @@ namespace UnityEngine.UI
         void Press() { if (IsActive() && IsInteractable()) m_OnClick.Invoke(); }
     }
 
-    public class Toggle : Selectable, IPointerClickHandler
-    {
-        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
-        [SerializeField] bool m_IsOn;
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        public Graphic graphic;
-        public ToggleGroup group;
-        public bool isOn
-        {
-            get => m_IsOn;
-            set { if (m_IsOn == value) return; m_IsOn = value; if (graphic != null) graphic.enabled = value; onValueChanged.Invoke(value); }
-        }
-        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) isOn = !isOn; }
-    }
-    public class ToggleGroup : UIBehaviour { public bool allowSwitchOff; }
-
-    public class Slider : Selectable, IDragHandler
-    {
-        [Serializable] public class SliderEvent : UnityEvent<float> { }
-        [SerializeField] float m_Value;
-        public float minValue = 0, maxValue = 1;
-        public bool wholeNumbers;
-        public RectTransform fillRect, handleRect;
-        public SliderEvent onValueChanged = new SliderEvent();
-        public float value
-        {
-            get => m_Value;
-            set
-            {
-                float v = Mathf.Clamp(value, minValue, maxValue);
-                if (wholeNumbers) v = Mathf.Round(v);
-                if (v == m_Value) return;
-                m_Value = v; onValueChanged.Invoke(v);
-            }
-        }
-        public float normalizedValue { get => Mathf.InverseLerp(minValue, maxValue, m_Value); set => this.value = Mathf.Lerp(minValue, maxValue, value); }
-        public void OnDrag(PointerEventData eventData)
-        {
-            var r = (transform as RectTransform)?.ScreenRect ?? default;
-            if (r.width > 0) normalizedValue = (eventData.position.x - r.x) / r.width;
-        }
-    }
-
     public class InputField : Selectable, IPointerClickHandler, ISubmitHandler
     {
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
@@ -261,60 +218,13 @@ namespace UnityEngine.UI
             }
         }
         public bool isFocused => focused == this;
-        public void ActivateInputField() { if (isActiveAndEnabled || gameObject.activeInHierarchy) focused = this; }
+        /// <summary>Takes the keyboard when active and interactable.</summary>
+        public void ActivateInputField() { if (IsActive() && IsInteractable()) focused = this; }
         public void DeactivateInputField() { if (focused == this) focused = null; }
         public override void Select() { base.Select(); ActivateInputField(); }
         public virtual void OnPointerClick(PointerEventData eventData) => ActivateInputField();
         public virtual void OnSubmit(BaseEventData eventData) => ActivateInputField();
         protected override void OnDisable() { DeactivateInputField(); }
-    }
-
-    public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
-    {
-        [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
-        public RectTransform content, viewport;
-        public bool horizontal = true, vertical = true, inertia = true;
-        public float scrollSensitivity = 1f, decelerationRate = 0.135f;
-        public Scrollbar horizontalScrollbar, verticalScrollbar;
-        public ScrollRectEvent onValueChanged = new ScrollRectEvent();
-        public Vector2 velocity { get; set; }
-        public Vector2 normalizedPosition { get; set; }
-        public float horizontalNormalizedPosition { get => normalizedPosition.x; set => normalizedPosition = new Vector2(value, normalizedPosition.y); }
-        public float verticalNormalizedPosition { get => normalizedPosition.y; set => normalizedPosition = new Vector2(normalizedPosition.x, value); }
-        public void StopMovement() => velocity = Vector2.zero;
-        public void OnBeginDrag(PointerEventData e) { }
-        /// <summary>Moves the content with the pointer along the allowed axes.</summary>
-        public void OnDrag(PointerEventData e)
-        {
-            if (content == null) return;
-            var d = e.delta;
-            content.position += new Vector3(horizontal ? d.x : 0, vertical ? d.y : 0, 0);
-            onValueChanged.Invoke(normalizedPosition);
-        }
-        public void OnEndDrag(PointerEventData e) { }
-    }
-    public class Scrollbar : Selectable { public float value, size; }
-    public class Mask : UIBehaviour { public bool showMaskGraphic = true; }
-    public class RectMask2D : UIBehaviour { }
-    public class Shadow : UIBehaviour { public Color effectColor = new Color(0, 0, 0, 0.5f); public Vector2 effectDistance = new Vector2(1, -1); }
-    public class Outline : Shadow { }
-    public class CanvasScaler : UIBehaviour
-    {
-        public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
-        public ScaleMode uiScaleMode;
-        public Vector2 referenceResolution = new Vector2(800, 600);
-        public float matchWidthOrHeight;
-        public float scaleFactor = 1;
-    }
-    public class LayoutElement : UIBehaviour
-    {
-        public bool ignoreLayout;
-        public float minWidth = -1, minHeight = -1, preferredWidth = -1, preferredHeight = -1, flexibleWidth = -1, flexibleHeight = -1;
-    }
-    public class ContentSizeFitter : UIBehaviour
-    {
-        public enum FitMode { Unconstrained, MinSize, PreferredSize }
-        public FitMode horizontalFit, verticalFit;
     }
 
     /// <summary>A simple layout pass each frame (after LateUpdate): the active children are placed
@@ -332,7 +242,7 @@ namespace UnityEngine.UI
             if (rt == null) return;
             var kids = new List<RectTransform>();
             foreach (Transform t in transform)
-                if (t.gameObject.activeSelf && t is RectTransform r && (t.GetComponent<LayoutElement>() == null || !t.GetComponent<LayoutElement>().ignoreLayout)) kids.Add(r);
+                if (t.gameObject.activeSelf && t is RectTransform r) kids.Add(r);
             Arrange(kids, rt.rect);
         }
         protected static void Place(RectTransform c, float left, float top)

@@ -37,8 +37,8 @@ namespace UnityEngine.Video
         [NonSerialized] bool prepared, playing, paused;
         [NonSerialized] double t;
         [NonSerialized] Texture tex;
-        public event EventHandler prepareCompleted, started, loopPointReached;
-        public event ErrorEventHandler errorReceived;
+        [field: NonSerialized] public event EventHandler prepareCompleted, started, loopPointReached;
+        [field: NonSerialized] public event ErrorEventHandler errorReceived;
 
         public bool isPrepared => prepared;
         public bool isPlaying => playing && !paused;
