@@ -1,7 +1,7 @@
 // The camp's own content, added by the camp builder (Levels): the Camp with its three placeable
-// objects, the production sites and the treasure chest. Placed objects are production sites too:
-// Camp names their Guid after the template plus a number (campfire1, wagon1, cauldron1), which
-// titles the panel.
+// objects, the production sites, the treasure chest and some decor. Placed objects are production
+// sites too: Camp names their Guid after the template plus a number (campfire1, wagon1,
+// cauldron1), which titles the panel.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,7 +10,7 @@ public static class CampContent
     // id, avatar, script on place, then recipes: result, "item:count,..." , seconds, crystals.
     static readonly string[][] templates = {
         new[] { "wagon", "mage", "complete:task_placewagon,dialog:camp_elf_campfire_1",
-            "cannonball", "stone:2,metal:1", "30", "3" },
+            "cannonball", "stone:2,metal:1", "30", "3", "phoenixfeather", "mashedpotato:1", "30", "2" },
         new[] { "campfire", "elf", "complete:task_placecampfire,dialog:camp_mage_campfire_2",
             "mashedpotato", "potato:2", "30", "2" },
         new[] { "cauldron", "mage", "complete:task_placecauldron,dialog:camp_mage_cauldron_4",
@@ -55,6 +55,28 @@ public static class CampContent
         io.script = "treasures";
         io.messageBox = io.task = io.scriptOnAppear = "";
         io.treasures = true;
+
+        // Decor: foam at the well, the girl's shadow, a sparkle over the chest that shows from
+        // the second second on, a marker pinned above the chest and an editor-only note.
+        Decor("foam", level, new Vector3(-6, 0, 0)).AddComponent<Foam>();
+        var shadow = Decor("shadow", level, Vector3.zero).AddComponent<FollowObject>();
+        shadow.objectToFollow = level.Find("girl").gameObject;
+        shadow.offset = new Vector3(0, 0.01f, 0);
+        var sparkle = Decor("sparkle", chest.transform, new Vector3(-3, 1.5f, 2));
+        var activator = chest.AddComponent<ObjectsActivator>();
+        activator.delay = 1;
+        activator.obj = new List<ActivatingObject> { new ActivatingObject { target = sparkle, delay = 1 } };
+        Decor("marker", chest.transform, Vector3.zero).AddComponent<ClearPosition>();
+        Decor("editornote", level, Vector3.zero).AddComponent<DisableOnPlay>();
+    }
+
+    static GameObject Decor(string name, Transform parent, Vector3 pos)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent);
+        go.transform.position = pos;
+        go.AddComponent<SpriteRenderer>().sprite = Scenes.Art();
+        return go;
     }
 
     static Product[] Products(string[] t, int first)

@@ -13,7 +13,7 @@ public static partial class Scenes
     static readonly string[] codeItems = { "coin", "crystal", "star", "energy", "berry", "meat", "mushroom", "bomb", "canusebomb",
         "fertilizer", "wagon", "campfire", "cauldron", "cactusflower", "rope", "flax", "potato", "mandragora", "seedflax",
         "seedpotato", "seedmandragora", "potionofteleportation", "water", "wood", "grass", "mashedpotato", "cloth", "stone",
-        "nails", "hook", "quartz", "metal", "stonedust", "sawdust", "cannonball" };
+        "nails", "hook", "quartz", "metal", "stonedust", "sawdust", "cannonball", "phoenixfeather" };
     // Plant buttons: crop:price:minutes.
     static readonly string[] crops = { "flax:10:1", "potato:20:2", "mandragora:30:3" };
     static readonly string[] adventurerChests = { "coin:50,star:10", "coin:100,fertilizer:1", "coin:150,star:30", "crystal:5,bomb:1" };
@@ -169,11 +169,14 @@ public static partial class Scenes
         Put<GameObject>(ui, "hintArrow", hud, 960, 540, 60, 60).AddComponent<Image>();
         Put<Image>(ui, "arrowup", hud, 960, 540, 60, 60);
         ui.move = Obj("move", hud, 960, 540, 0, 0);
-        Put<GameObject>(ui, "moveToolBlocker", ui.move.transform, 960, 540, 1920, 1080).AddComponent<Image>();
+        Put<GameObject>(ui, "moveToolBlocker", ui.move.transform, 960, 160, 640, 140).AddComponent<Image>();
         Put<Button>(ui, "cancel", ui.move.transform, 760, 160);
         Put<Button>(ui, "box", ui.move.transform, 960, 160);
         Put<Button>(ui, "accept", ui.move.transform, 1160, 160);
-        Put<GameObject>(ui, "treasuresTooltip", hud, 960, 700, 300, 100).AddComponent<Image>();
+        var tip = Put<GameObject>(ui, "treasuresTooltip", hud, 960, 700, 200, 60).transform;
+        foreach (var part in new[] { "timericon", "chest" })
+            Obj(part, tip, 900, 700, 40, 40).AddComponent<Image>().raycastTarget = false;
+        Obj("time", tip, 980, 700, 100, 40).AddComponent<Text>().raycastTarget = false;
         var console = Put<InputField>(ui, "console", hud, 960, 1000, 800, 50);
         console.gameObject.AddComponent<Image>();
 

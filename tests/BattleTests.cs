@@ -80,12 +80,11 @@ public class BattleTests : IDisposable
 	public void Job37_FightTheBoarFromItsTaskPanelWinAndFindItGoneWithItsTaskDone()
 	{
 		EnterCamp();
-		foreach (string bush in new[] { "bush1", "bush2" })
-			Run("tap " + bush, "wait 0.5", "click energyUsage", "wait 8");
-		Run("wait 2", "click continueButton", "wait 1");
+		Run("click DailyBonus/close", "wait 1");
+		Run("key Tab", "type enablefog:1", "key Return", "wait 2.5", "click continueButton", "wait 1");
 		// A boar weakened to 1 health: one line of the dwarf's colour beats it.
 		GameObject.Find("boar").GetComponent<EnergyObstacle>().energy = 1;
-		Run("tap boar", "wait 0.5", "click energyUsage", "wait 1", "click Task/taskComplete", "wait 8");
+		Console.WriteLine("X " + Run("tap boar", "wait 0.5", "click energyUsage(Clone)", "wait 1", "screen", "click Task/taskComplete", "wait 8", "screen"));
 		Assert.Equal("battle", SceneManager.GetActiveScene().name);
 		Assert.Equal(1, Enemy.health);
 		Board("RRBYPRG", "BYRRGBY");

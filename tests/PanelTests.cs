@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Text;
 using CloudOnce;
@@ -15,11 +14,7 @@ public class PanelTests
 	{
 		var sb = new StringBuilder();
 		foreach (string c in commands)
-		{
-			string o = shell.Run(c);
-			File.AppendAllText("/tmp/ptlog", "> " + c + "\n" + o); //DEBUG
-			sb.Append(o);
-		}
+			sb.Append(shell.Run(c));
 		return sb.ToString();
 	}
 
@@ -219,6 +214,26 @@ public class PanelTests
 		Assert.Contains("store: review page opened", s);
 	}
 
+	[Fact]
+	public void CampDecorMovesFollowsShowsInTurnAndStaysPinned()
+	{
+		Camp();
+		string w = Run("world");
+		Assert.DoesNotContain("editornote", w);
+		Assert.Contains("level/shadow (-1, 0.01, -3)", w);
+		Assert.Contains("treasures/marker (-3, 1, 2)", w);
+		Assert.Contains("treasures/sparkle (-3, 1.5, 2)", w);
+		GameObject.Find("level/girl").GetComponent<Hero>().Teleport(new Vector3(2, 0, 1));
+		var sparkle = GameObject.Find("treasures/sparkle");
+		sparkle.SetActive(false);
+		var foam = GameObject.Find("level/foam").transform;
+		Vector3 from = foam.position;
+		w = Run("wait 0.5", "world");
+		Assert.Contains("level/shadow (2, 0.01, 1)", w);
+		Assert.True(sparkle.activeSelf);
+		Assert.NotEqual(from, foam.position);
+	}
+
 	// ---- rules ----
 
 	[Fact]
@@ -264,6 +279,8 @@ public class PanelTests
 	{
 		Camp();
 		var db = UI.dailyBonus;
+		db.Show();
+		Assert.False(db.gameObject.activeSelf);
 		db.guid.Add("start", Ago(2.5 * DailyBonus.timeForEachGift));
 		db.Show();
 		Assert.True(db.guid.Contains("ready3"));
