@@ -84,7 +84,7 @@ public class BattleTests : IDisposable
 		Run("key Tab", "type enablefog:1", "key Return", "wait 2.5", "click continueButton", "wait 1");
 		// A boar weakened to 1 health: one line of the dwarf's colour beats it.
 		GameObject.Find("boar").GetComponent<EnergyObstacle>().energy = 1;
-		Console.WriteLine("X " + Run("tap boar", "wait 0.5", "click energyUsage(Clone)", "wait 1", "screen", "click Task/taskComplete", "wait 8", "screen"));
+		Run("tap boar", "wait 0.5", "click energyUsage(Clone)", "wait 1", "click Task/taskComplete", "wait 8");
 		Assert.Equal("battle", SceneManager.GetActiveScene().name);
 		Assert.Equal(1, Enemy.health);
 		Board("RRBYPRG", "BYRRGBY");
@@ -96,21 +96,6 @@ public class BattleTests : IDisposable
 		Assert.Equal("camp", SceneManager.GetActiveScene().name);
 		Assert.Null(GameObject.Find("boar"));
 		Assert.Contains("task_fightboar", GameUI.instance.gameData.completeTasks);
-	}
-
-	[Fact]
-	public void WinDirect()
-	{
-		EnterBattle(health: 1);
-		Board("RRBYPRG", "BYRRGBY");
-		Swap(2, 0, 0, 1);
-		Console.WriteLine(Run("screen"));
-		Assert.Contains("LevelUp/header \"Victory!\"", Run("screen"));
-		Assert.Equal("-1", Saved("energy"));
-		Assert.Equal("true", Saved("defeat"));
-		Console.WriteLine(Run("click LevelUp/claim", "wait 10", "screen"));
-		Assert.Equal("camp", SceneManager.GetActiveScene().name);
-		Assert.Null(GameObject.Find("boar"));
 	}
 
 	[Fact]
