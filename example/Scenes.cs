@@ -136,10 +136,14 @@ public static partial class Scenes
 
     // ---- menu ----------------------------------------------------------------------------
 
+    // The atlas the menu's button sprites are packed in (src/Resources/ui.txt).
+    public const string menuAtlas = "ui";
+
     public static void BuildMenu()
     {
         Camera("menu");
         var canvas = Obj("Canvas", null, 960, 540, 1920, 1080).transform;
+        canvas.gameObject.AddComponent<AtlasLoader>().atlas = menuAtlas;
 
         var loc = new GameObject("LocalizationLoader").AddComponent<LocalizationLoader>();
         loc.lang = new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "lang.txt")));

@@ -356,6 +356,7 @@ public static partial class Scenes
         l.reward = IconCount("reward", l.transform);
         Put<GameObject>(l, "flare", l.transform, 960, 700, 200, 200).AddComponent<Image>();
         Put<GameObject>(l, "star", l.transform, 960, 700, 100, 100).AddComponent<Image>();
+        Obj("smallstar", l.transform, 1060, 760, 50, 50).AddComponent<Image>().gameObject.AddComponent<StarAnimator>();
         Fill(l);
     }
 

@@ -1,5 +1,6 @@
 // The start's command shell (DESIGN 3): registers the scene builders, opens the menu and runs
-// one typed command at a time, returning what was printed meanwhile.
+// one typed command at a time, returning what was printed since the last one (the first returns
+// the start's lines too).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,7 +37,19 @@ public class Shell
         Battle.Register();
         EngineHost.Register("outro", Scenes.BuildOutro);
         EngineHost.Register("empty", Scenes.BuildEmpty);
+        SceneManager.sceneLoaded -= RequestAtlas;
+        SceneManager.sceneLoaded += RequestAtlas;
         EngineHost.Open("menu");
+    }
+
+    // The engine's part for sprites packed in a late-bound atlas: once the menu is up, its atlas
+    // is requested (AtlasLoader answers) and the menu's images take their sprites from it.
+    static void RequestAtlas(Scene scene, LoadSceneMode mode)
+    {
+        if (scene.name != "menu") return;
+        foreach (var atlas in UnityEngine.U2D.SpriteAtlasManager.RequestAtlas(Scenes.menuAtlas))
+            foreach (var image in UnityEngine.Object.FindObjectsOfType<Image>())
+                if (atlas.GetSprite(image.name) != null) image.sprite = atlas.GetSprite(image.name);
     }
 
     void Print(string line)
@@ -47,13 +60,14 @@ public class Shell
 
     public string Run(string command)
     {
-        buffer.Clear();
         if (!Quit)
         {
             try { Execute(command.Trim()); }
             catch (Exception e) { Print("error: " + e.Message); }
         }
-        return buffer.ToString();
+        string printed = buffer.ToString();
+        buffer.Clear();
+        return printed;
     }
 
     static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -77,8 +91,11 @@ public class Shell
                 EngineHost.ReleaseUI(); EngineHost.Frame();
                 break;
             case "press":
-                if ((go = Find(arg, true)) == null) break;
-                EngineHost.PressUI(go); EngineHost.Frame();
+                // A world object is held at its screen point (the move tool's hold).
+                if ((go = Find(arg, true, true)) != null) EngineHost.PressUI(go);
+                else if ((go = Find(arg, false)) != null) EngineHost.PointerDown(Camera.main.WorldToScreenPoint(go.transform.position));
+                else break;
+                EngineHost.Frame();
                 break;
             case "move": EngineHost.PointerMove(new Vector3(Num(args[0]), Num(args[1]), 0)); EngineHost.Frame(); break;
             case "release": EngineHost.ReleaseUI(); EngineHost.Frame(); break;
@@ -145,7 +162,7 @@ public class Shell
         return false;
     }
 
-    GameObject Find(string path, bool ui)
+    GameObject Find(string path, bool ui, bool quiet = false)
     {
         foreach (GameObject go in EngineHost.Objects())
         {
@@ -153,7 +170,7 @@ public class Shell
             string p = Path(go);
             if (p == path || p.EndsWith("/" + path)) return go;
         }
-        Print("not found: " + path);
+        if (!quiet) Print("not found: " + path);
         return null;
     }
 

@@ -579,6 +579,9 @@ public class LevelManager : MonoBehaviour {
 		foreach (MoveableObject mo in FindObjectsOfType<MoveableObject>())
 			if (mo.IsMoving())
 				return;
+		// A press on the HUD (a button, a plant tool being dragged) neither taps nor pans.
+		if (GameUI.instance.OverlapUI())
+			return;
 		pressed = true;
 		dragging = false;
 		held = null;
@@ -588,7 +591,7 @@ public class LevelManager : MonoBehaviour {
 		Ray ray = Camera.main.ScreenPointToRay(pressPos);
 		if (GroundRaycast(ray, out hit, 1000))
 			dragGround = hit.point;
-		if (clickDelay > 0 || GameUI.instance.OverlapUI())
+		if (clickDelay > 0)
 			return;
 		float best = float.MaxValue;
 		foreach (MoveableObject mo in moveableObjects) {

@@ -116,4 +116,24 @@ public class ProductionSite : MonoBehaviour {
 		guid.Add("currentSlots", (n - 1).ToString());
 		GameUI.instance.needSave = true;
 	}
+
+	Vector3 pos;
+	bool placed;
+
+	// Like Soil: once the level is up the stored position comes back (not while the object is
+	// being placed), then the position is stored whenever it changes.
+	void Update() {
+		if (!LevelManager.instance.init)
+			return;
+		if (!placed || transform.position != pos) {
+			MoveableObject mo = GetComponent<MoveableObject>();
+			if (!placed && guid.Contains("x") && (mo == null || !mo.IsMoving()))
+				transform.position = new Vector3(float.Parse(guid.Get("x")) / 10f, float.Parse(guid.Get("y")) / 10f, float.Parse(guid.Get("z")) / 10f);
+			pos = transform.position;
+			guid.Add("x", "" + (int)(transform.position.x * 10));
+			guid.Add("y", "" + (int)(transform.position.y * 10));
+			guid.Add("z", "" + (int)(transform.position.z * 10));
+			placed = true;
+		}
+	}
 }

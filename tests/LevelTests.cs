@@ -190,13 +190,40 @@ public class LevelTests : IDisposable
 	}
 
 	[Fact]
+	public void Job11_EnergyComesBackOnePointAMinuteWhileAwayUpToTheMaximum()
+	{
+		EnterCamp();
+		Run("quit");
+		// Away two and a half minutes with 40: two points back, the third half a minute off.
+		Vars.Energy = 40;
+		Vars.EnergyStart = DateTime.Now.AddSeconds(-150).ToBinary();
+		PlayerPrefs.Save();
+		EnterCamp(false);
+		Assert.Equal(42, Vars.Energy);
+		Run("quit");
+		// Away ten minutes with 43: full at 45, and the clock stops.
+		Vars.Energy = 43;
+		Vars.EnergyStart = DateTime.Now.AddMinutes(-10).ToBinary();
+		PlayerPrefs.Save();
+		EnterCamp(false);
+		Assert.Equal(45, Vars.Energy);
+		Assert.Equal(0, Vars.EnergyStart);
+	}
+
+	[Fact]
 	public void Job12_StarsRaiseExperienceAndTheThresholdRaisesTheLevel()
 	{
 		EnterCamp();
 		Clear("bush1");
 		Assert.Equal(50, Vars.Exp);
 		Assert.Contains("expFill fill=0.07", Run("screen"));
-		Assert.Contains("LevelUp/lvl \"2\"", Run("hold X 0.3", "wait 3", "screen"));
+		// The panel's small star (StarAnimator) grows and fades in over its first second.
+		Run("hold X 0.3");
+		var star = GameObject.Find("LevelUp/smallstar");
+		Assert.InRange(star.GetComponent<UnityEngine.UI.Image>().color.a, 0.01f, 0.5f);
+		Assert.Contains("LevelUp/lvl \"2\"", Run("wait 3", "screen"));
+		Assert.Equal(1, star.GetComponent<UnityEngine.UI.Image>().color.a);
+		Assert.InRange(star.transform.localScale.x, 0.9f, 1.1f);
 		Assert.Equal(2, Vars.Lvl);
 		int coins = Vars.Coins;
 		Run("click LevelUp/claim", "wait 3");
@@ -293,21 +320,34 @@ public class LevelTests : IDisposable
 		Assert.Equal(coins + 5, Vars.Coins);
 	}
 
+	// Taps the plot, then drags the plant panel's tool onto it.
+	void UseTool(string tool)
+	{
+		var soil = Camera.main.WorldToScreenPoint(GameObject.Find("DefaultSoil1").transform.position);
+		Run("tap DefaultSoil1", "wait 0.5", "press " + tool, "wait 0.2", "move " + (int)soil.x + " " + (int)soil.y, "wait 0.2", "release", "wait 0.5");
+	}
+
 	[Fact]
-	public void Job26_PlantingOnASoilPlotCostsCoinsAndTheMagesDialogActivatesTheFourthPlot()
+	public void Job26_PlantForCoinsFertiliseAndHarvestWithTheSickleAndTheMagesDialogActivatesTheFourthPlot()
 	{
 		EnterCamp();
 		Cheat("hidefog:4,add:seedflax");
 		int coins = Vars.Coins;
-		var soil = Camera.main.WorldToScreenPoint(GameObject.Find("DefaultSoil1").transform.position);
 		Assert.False(Active("DefaultSoil4"));
-		Run("tap DefaultSoil1", "wait 0.5", "press bg/flax", "wait 0.2", "move " + (int)soil.x + " " + (int)soil.y, "wait 0.2", "release", "wait 0.5");
+		UseTool("bg/flax");
 		Assert.Equal(coins - 10, Vars.Coins);
 		Assert.True(Active("DefaultSoil1/flax/flax0"));
 		Assert.Equal("camp_mage_6", UI.gameData.currentDialog);
 		Run("wait 1", "click continueButton", "wait 3");
 		Assert.True(Active("DefaultSoil4"));
 		Assert.Equal(4, UI.GetItemCount("fertilizer"));
+		// The mage's fertilizer ripens the flax at once; the sickle then harvests it.
+		UseTool("frame/fertilizer");
+		Assert.Equal(3, UI.GetItemCount("fertilizer"));
+		Assert.True(Active("DefaultSoil1/flax/flax2"));
+		UseTool("bg/sickle");
+		Assert.Equal(1, UI.GetItemCount("flax"));
+		Assert.False(Active("DefaultSoil1/flax"));
 	}
 
 	[Fact]

@@ -9,6 +9,7 @@ using Xunit;
 public class PanelTests
 {
 	Shell shell;
+	string dir;
 
 	string Run(params string[] commands)
 	{
@@ -27,7 +28,7 @@ public class PanelTests
 	// A new profile in the camp, with the first daily gift claimed and the opening dialog closed.
 	void Camp(string name = "Ann")
 	{
-		shell = new Shell(Path.Combine(Path.GetTempPath(), "panels-" + System.Guid.NewGuid().ToString("N")));
+		shell = new Shell(dir = Path.Combine(Path.GetTempPath(), "panels-" + System.Guid.NewGuid().ToString("N")));
 		Run("wait 12", "type " + name, "click NewProfile/ok", "wait 2", "click Menu/play", "wait 10", "click skip", "wait 10");
 		Run("click DailyBonus/coin:100", "wait 2", "click talk/continueButton", "wait 2");
 	}
@@ -81,8 +82,15 @@ public class PanelTests
 		Assert.DoesNotContain("Inventory/", s);
 	}
 
+	// Holds the pointer on a world object, moves it to a world point and lets go.
+	void Drag(string name, Vector3 to)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(to);
+		Run("press " + name, "move " + (int)p.x + " " + (int)p.y, "release", "wait 0.2");
+	}
+
 	[Fact]
-	public void CampItemIsPlacedFromTheInventoryThenBoxedBack()
+	public void CampItemIsPlacedFromTheInventoryMovedAndAfterARestartBoxedBack()
 	{
 		Camp();
 		UI.AddTask("task_placewagon");
@@ -94,8 +102,28 @@ public class PanelTests
 		Assert.Contains("task_placewagon", UI.gameData.completeTasks);
 		Assert.Equal("wagon", UI.GetSceneState("camp").state.Find(g => g.guid == "campobjects").state.Find(x => x.key == "1").val);
 
-		UI.MoveObject(wagon.GetComponent<MoveableObject>());
-		Run("click move/box", "wait 1");
+		// Held still, the wagon goes into move mode; on the tent the accept button is greyed and
+		// refuses, on free ground it takes.
+		var mo = wagon.GetComponent<MoveableObject>();
+		Run("press wagon", "wait 1.5", "release", "wait 0.5");
+		Assert.True(mo.IsMoving());
+		Drag("wagon", GameObject.Find("tent").transform.position);
+		Assert.Equal(0.2f, Find<UnityEngine.UI.Image>("move/accept").color.a, 2);
+		Run("click move/accept", "wait 0.5");
+		Assert.True(mo.IsMoving());
+		Drag("wagon", new Vector3(0.1f, 0, 1.1f));
+		Run("click move/accept", "wait 1");
+		Assert.False(mo.IsMoving());
+		Assert.Equal(new Vector3(0.5f, 0.5f, 1.5f), wagon.transform.position);
+
+		// After a restart the wagon is back in the camp.
+		Run("quit");
+		shell = new Shell(dir);
+		Run("wait 12", "click Menu/play", "wait 8", "click DailyBonus/close", "wait 1");
+		wagon = GameObject.Find("wagon");
+		Assert.Equal(new Vector3(0.5f, 0.5f, 1.5f), wagon.transform.position);
+
+		Run("press wagon", "wait 1.5", "release", "wait 0.5", "click move/box", "wait 1");
 		Assert.True(wagon == null);
 		Assert.Equal(1, UI.GetItemCount("wagon"));
 		Assert.Equal("0", UI.GetSceneState("camp").state.Find(g => g.guid == "campobjects").state.Find(x => x.key == "count").val);

@@ -268,6 +268,15 @@ public class StartTests
     }
 
     [Fact]
+    public void Job40_TheMenusAtlasIsRequestedFromItsAtlasLoaderAndDressesTheButtons()
+    {
+        string start = new Shell(NewDir()).Run("screen");
+        Assert.Contains("Request atlas ui", start);
+        Assert.Contains("Canvas/Menu/quit [button] [image]", start);
+        Assert.Equal(300, GameObject.Find("Canvas/Menu/play").GetComponent<UnityEngine.UI.Image>().sprite.rect.width);
+    }
+
+    [Fact]
     public void Job41_BackendClockAnalyticsOnceAndFpsLabel()
     {
         string dir = NewDir();

@@ -238,7 +238,7 @@ namespace UnityEngine
                     case IEnumerator sub: c.stack.Push(sub); continue;
                     case WaitForSeconds w: c.waitTime = Time.timeD + w.seconds; return;
                     case Coroutine other: if (!other.done) c.waitFor = other; return;
-                    default: return; // null, WaitForFixedUpdate, WaitForEndOfFrame, a loaded WWW: next frame
+                    default: return; // null, WaitForFixedUpdate, a loaded WWW: next frame
                 }
             }
         }

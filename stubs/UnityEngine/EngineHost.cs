@@ -39,8 +39,8 @@
 // two frames). PressUI/ReleaseUI dispatch their pointer events in the next frame, before Start/Update;
 // moving the pointer while a UI press is held drags (IBeginDragHandler/IDragHandler/IEndDragHandler).
 // A frame: input; UI pointer events and Return for the focused InputField; Start (components awoken
-// before this frame); Update; engine components (NavMeshAgent, VideoPlayer, AudioSource, layout
-// groups); coroutines; LateUpdate; OnGUI; deferred Destroy; pending scene load; time advances.
+// before this frame); Update; engine components (NavMeshAgent, VideoPlayer, AudioSource);
+// coroutines; LateUpdate; OnGUI; deferred Destroy; pending scene load; time advances.
 // Exceptions thrown by game code are printed (type, message, top stack line) and the frame goes on.
 using System;
 using System.Collections.Generic;
@@ -127,20 +127,5 @@ namespace UnityEngine
         public static void Quit() => PlayerPrefs.Save();
 
         public static IEnumerable<GameObject> Objects() => Engine.allObjects.FindAll(g => !g.destroyed);
-
-        // ---- extras for the host ----
-        /// <summary>The active scene's name.</summary>
-        public static string activeScene => Engine.activeScene;
-        /// <summary>"root/child/..." path of an object.</summary>
-        public static string PathOf(GameObject g)
-        {
-            string p = g.name;
-            for (var x = g.parentGo; x != null; x = x.parentGo) p = x.name + "/" + p;
-            return p;
-        }
-        /// <summary>The focused InputField, or null.</summary>
-        public static InputField FocusedInput => InputField.focused != null && InputField.focused.isActiveAndEnabled ? InputField.focused : null;
-        /// <summary>The topmost UI graphic at a screen point (as GraphicRaycaster sees it), or null.</summary>
-        public static GameObject UIObjectAt(Vector2 screen) => GraphicRaycaster.TopmostAt(screen);
     }
 }

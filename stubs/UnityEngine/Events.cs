@@ -9,8 +9,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
     /// <summary>Listeners added while a scene builder runs count as persistent (set in the editor):
     /// Instantiate copies them and RemoveAllListeners keeps them, as in Unity.</summary>
@@ -18,11 +16,7 @@ namespace UnityEngine.Events
     {
         internal readonly List<(Delegate d, bool persistent)> calls = new List<(Delegate, bool)>();
         protected void Add(Delegate d) { if (d != null) calls.Add((d, Engine.building)); }
-        protected void Remove(Delegate d) { int i = calls.FindIndex(c => Equals(c.d, d)); if (i >= 0) calls.RemoveAt(i); }
         public void RemoveAllListeners() => calls.RemoveAll(c => !c.persistent);
-        public int GetPersistentEventCount() => calls.FindAll(c => c.persistent).Count;
-        /// <summary>All listeners, persistent and runtime (for the host).</summary>
-        public int listenerCount => calls.Count;
         protected Delegate[] Snapshot() => calls.ConvertAll(c => c.d).ToArray();
         internal UnityEventBase CloneForInstantiate()
         {
@@ -36,22 +30,13 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => Add(call);
-        public void RemoveListener(UnityAction call) => Remove(call);
         public void Invoke() { foreach (UnityAction a in Snapshot()) a(); }
     }
     [Serializable]
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => Add(call);
-        public void RemoveListener(UnityAction<T0> call) => Remove(call);
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in Snapshot()) a(arg0); }
-    }
-    [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) => Add(call);
-        public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
-        public void Invoke(T0 arg0, T1 arg1) { foreach (UnityAction<T0, T1> a in Snapshot()) a(arg0, arg1); }
     }
 }
 
@@ -67,8 +52,6 @@ namespace UnityEngine.EventSystems
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
-    public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
-    public interface IScrollHandler : IEventSystemHandler { void OnScroll(PointerEventData eventData); }
     public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
     public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
     public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
@@ -77,10 +60,6 @@ namespace UnityEngine.EventSystems
     {
         public BaseEventData(EventSystem eventSystem) { currentInputModule = null; }
         public object currentInputModule;
-        public bool used { get; private set; }
-        public void Use() => used = true;
-        public void Reset() => used = false;
-        public GameObject selectedObject { get; set; }
     }
 
     public class PointerEventData : BaseEventData
@@ -91,21 +70,15 @@ namespace UnityEngine.EventSystems
         public Vector2 pressPosition { get; set; }
         public Vector2 delta { get; set; }
         public InputButton button { get; set; }
-        public int pointerId { get; set; } = -1;
         public int clickCount { get; set; }
         public float clickTime { get; set; }
         public bool dragging { get; set; }
         public bool eligibleForClick { get; set; }
-        public bool useDragThreshold { get; set; } = true;
-        public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
         public GameObject rawPointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }
         public RaycastResult pointerPressRaycast { get; set; }
-        public Camera enterEventCamera => null;
-        public Camera pressEventCamera => null;
-        public bool IsPointerMoving() => delta.sqrMagnitude > 0;
     }
 
     public struct RaycastResult
@@ -120,8 +93,6 @@ namespace UnityEngine.EventSystems
         public Vector3 worldPosition;
         public Vector3 worldNormal;
         public Vector2 screenPosition;
-        public bool isValid => module != null && gameObject != null;
-        public void Clear() { this = default; }
         public override string ToString() => "Name: " + gameObject;
     }
 
@@ -134,30 +105,23 @@ namespace UnityEngine.EventSystems
         protected virtual void OnDisable() { }
         protected virtual void OnDestroy() { }
         public virtual bool IsActive() => isActiveAndEnabled;
-        public bool IsDestroyed() => this == null;
     }
 
     public abstract class BaseRaycaster : UIBehaviour
     {
         public abstract void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList);
-        public virtual Camera eventCamera => null;
     }
 
     public static class ExecuteEvents
     {
         public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
-        static T1 P<T1>(BaseEventData d) where T1 : BaseEventData => (T1)d;
         public static EventFunction<IPointerDownHandler> pointerDownHandler => (h, d) => h.OnPointerDown((PointerEventData)d);
         public static EventFunction<IPointerUpHandler> pointerUpHandler => (h, d) => h.OnPointerUp((PointerEventData)d);
         public static EventFunction<IPointerClickHandler> pointerClickHandler => (h, d) => h.OnPointerClick((PointerEventData)d);
-        public static EventFunction<IPointerEnterHandler> pointerEnterHandler => (h, d) => h.OnPointerEnter((PointerEventData)d);
-        public static EventFunction<IPointerExitHandler> pointerExitHandler => (h, d) => h.OnPointerExit((PointerEventData)d);
         public static EventFunction<IInitializePotentialDragHandler> initializePotentialDrag => (h, d) => h.OnInitializePotentialDrag((PointerEventData)d);
         public static EventFunction<IBeginDragHandler> beginDragHandler => (h, d) => h.OnBeginDrag((PointerEventData)d);
         public static EventFunction<IDragHandler> dragHandler => (h, d) => h.OnDrag((PointerEventData)d);
         public static EventFunction<IEndDragHandler> endDragHandler => (h, d) => h.OnEndDrag((PointerEventData)d);
-        public static EventFunction<IDropHandler> dropHandler => (h, d) => h.OnDrop((PointerEventData)d);
-        public static EventFunction<ISubmitHandler> submitHandler => (h, d) => h.OnSubmit(d);
 
         static bool Eligible(Component c) => !c.destroyed && (!(c is Behaviour b) || b.isActiveAndEnabled);
 
@@ -197,21 +161,13 @@ namespace UnityEngine.EventSystems
 
     /// <summary>The host presses UI objects (EngineHost.PressUI/ReleaseUI); each frame this turns them into
     /// OnPointerDown, drags while the pointer moves, OnPointerUp and OnPointerClick; Return ends editing
-    /// of the focused InputField (onEndEdit). RaycastAll and IsPointerOverGameObject use GraphicRaycaster.</summary>
+    /// of the focused InputField (onEndEdit).</summary>
     public class EventSystem : UIBehaviour
     {
         static EventSystem _current;
-        public static EventSystem current { get => _current; set => _current = value; }
         public GameObject currentSelectedGameObject { get; private set; }
-        public GameObject firstSelectedGameObject { get; set; }
-        public int pixelDragThreshold { get; set; } = 10;
-        public bool sendNavigationEvents { get; set; } = true;
         protected override void OnEnable() { if (_current == null) _current = this; }
         protected override void OnDisable() { if (_current == this) _current = null; }
-        public void SetSelectedGameObject(GameObject go) => currentSelectedGameObject = go;
-        public bool IsPointerOverGameObject() => GraphicRaycaster.TopmostAt(Input.mousePosition) != null;
-        public bool IsPointerOverGameObject(int pointerId) => IsPointerOverGameObject();
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => GraphicRaycaster.RaycastAllGraphics(null, eventData.position, raycastResults);
 
         static PointerEventData data;
         static GameObject pressGo, clickGo, dragGo;

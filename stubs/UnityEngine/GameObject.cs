@@ -40,12 +40,8 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public bool isStatic { get; set; }
-        public Scene scene => SceneManagement.SceneManager.GetActiveScene();
         public bool activeSelf => _active;
         public bool activeInHierarchy => _active && !destroyed && (parentGo == null || parentGo.activeInHierarchy);
-        [Obsolete] public bool active { get => activeInHierarchy; set => SetActive(value); }
-        public bool CompareTag(string t) => tag == t;
 
         /// <summary>Deactivating stops the coroutines of the object's and its children's components
         /// and sends OnDisable; activating sends Awake (first time) and OnEnable.</summary>
@@ -92,14 +88,7 @@ namespace UnityEngine
             foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (var c in components) if (!c.destroyed && c.GetType().Name == type) return c;
-            return null;
-        }
-        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
         public T[] GetComponents<T>() { var l = new List<T>(); Collect(l, false, true); return l.ToArray(); }
-        public void GetComponents<T>(List<T> results) { results.Clear(); Collect(results, false, true); }
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive)
         {
@@ -111,19 +100,11 @@ namespace UnityEngine
         }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) { var l = new List<T>(); Collect(l, true, includeInactive); return l.ToArray(); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); Collect(results, true, includeInactive); }
         public T GetComponentInParent<T>()
         {
             for (var g = this; g != null; g = g.parentGo)
                 if (g.activeInHierarchy) { var c = g.GetComponent<T>(); if (c != null) return c; }
             return default;
-        }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var l = new List<T>();
-            for (var g = this; g != null; g = g.parentGo)
-                if (includeInactive || g.activeInHierarchy) g.Collect(l, false, true);
-            return l.ToArray();
         }
 
         /// <summary>Components of type T here (and in children when deep), hierarchy order; inactive
@@ -153,18 +134,6 @@ namespace UnityEngine
                 found = g;
             });
             return found;
-        }
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            var a = FindGameObjectsWithTag(tag);
-            return a.Length > 0 ? a[0] : null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var l = new List<GameObject>();
-            Engine.Walk(g => { if (g.activeInHierarchy && g.tag == tag) l.Add(g); });
-            return l.ToArray();
         }
     }
 

@@ -36,11 +36,6 @@ namespace UnityEngine
             Fill(root, o);
             return o;
         }
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (string.IsNullOrEmpty(json)) return;
-            Fill(Parse(json), objectToOverwrite);
-        }
 
         static JsonElement Parse(string json)
         {

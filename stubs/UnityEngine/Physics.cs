@@ -12,14 +12,12 @@ namespace UnityEngine
         public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Collider collider { get; set; }
-        public Transform transform => collider?.transform;
     }
 
     public class Collider : Component
     {
         bool _enabled = true;
         public bool enabled { get => _enabled; set => _enabled = value; }
-        public bool isTrigger;
         /// <summary>World axis-aligned box (a 1-unit box around the object for a plain Collider).</summary>
         public virtual Bounds bounds => new Bounds(transform.position, Abs(transform.lossyScale));
         internal static Vector3 Abs(Vector3 v) => new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
@@ -44,8 +42,6 @@ namespace UnityEngine
             normal = bx >= by && bx >= bz ? new Vector3(Math.Sign(p.x), 0, 0) : by >= bz ? new Vector3(0, Math.Sign(p.y), 0) : new Vector3(0, 0, Math.Sign(p.z));
             return true;
         }
-        public Vector3 ClosestPoint(Vector3 p) => bounds.ClosestPoint(p);
-        public Vector3 ClosestPointOnBounds(Vector3 p) => bounds.ClosestPoint(p);
     }
 
     public class BoxCollider : Collider
@@ -78,47 +74,12 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = -5;
         public const int AllLayers = -1;
-        public const int IgnoreRaycastLayer = 4;
-        public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
-        public static bool queriesHitTriggers { get; set; } = true;
 
         static IEnumerable<Collider> Live(int layerMask)
         {
             foreach (var c in Engine.components.ToArray())
                 if (c is Collider col && col.Live && (layerMask & (1 << col.gameObject.layer)) != 0) yield return col;
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-        {
-            hitInfo = default;
-            bool any = false;
-            foreach (var c in Live(layerMask))
-                if (c.Raycast(ray, out var h, maxDistance) && (!any || h.distance < hitInfo.distance)) { hitInfo = h; any = true; }
-            return any;
-        }
-        public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(ray, out _, maxDistance, layerMask);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
-        /// <summary>Every hit, nearest first.</summary>
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-        {
-            var l = new List<RaycastHit>();
-            foreach (var c in Live(layerMask)) if (c.Raycast(ray, out var h, maxDistance)) l.Add(h);
-            l.Sort((a, b) => a.distance.CompareTo(b.distance));
-            return l.ToArray();
-        }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => RaycastAll(new Ray(origin, direction), maxDistance, layerMask);
-        public static int RaycastNonAlloc(Ray ray, RaycastHit[] results, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-        {
-            var a = RaycastAll(ray, maxDistance, layerMask);
-            int n = Math.Min(a.Length, results.Length);
-            Array.Copy(a, results, n);
-            return n;
         }
 
         /// <summary>Colliders whose bounds come within radius of position.</summary>
@@ -135,14 +96,6 @@ namespace UnityEngine
             Array.Copy(a, results, n);
             return n;
         }
-        public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation = default, int layerMask = AllLayers)
-        {
-            var box = new Bounds(center, halfExtents * 2);
-            var l = new List<Collider>();
-            foreach (var c in Live(layerMask)) if (c.bounds.Intersects(box)) l.Add(c);
-            return l.ToArray();
-        }
-        public static bool CheckSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers) => OverlapSphere(position, radius, layerMask).Length > 0;
 
         /// <summary>Overlap of the two colliders' bounds with each placed at the given position:
         /// the direction and distance that move A out of B along the axis of least overlap.</summary>
@@ -164,8 +117,5 @@ namespace UnityEngine
             distance = best;
             return best > 0;
         }
-        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
-        public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
-        public static void SyncTransforms() { }
     }
 }

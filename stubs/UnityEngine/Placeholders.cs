@@ -14,17 +14,9 @@ namespace UnityEngine.Analytics
 
     public static class Analytics
     {
-        public static bool enabled { get; set; } = true;
         public static AnalyticsResult CustomEvent(string customEventName)
         {
             EngineHost.Print("analytics: " + customEventName);
-            return AnalyticsResult.Ok;
-        }
-        public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
-        {
-            var parts = new List<string>();
-            if (eventData != null) foreach (var kv in eventData) parts.Add(kv.Key + "=" + kv.Value);
-            EngineHost.Print("analytics: " + customEventName + (parts.Count > 0 ? " " + string.Join(" ", parts) : ""));
             return AnalyticsResult.Ok;
         }
     }

@@ -8,8 +8,6 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public class PlayerPrefsException : Exception { public PlayerPrefsException(string m) : base(m) { } }
-
     public static class PlayerPrefs
     {
         static Dictionary<string, object> values;
@@ -56,15 +54,11 @@ namespace UnityEngine
 
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => V.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) => V.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => V.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => V[key] = value;
-        public static void SetFloat(string key, float value) => V[key] = value;
         public static void SetString(string key, string value) => V[key] = value ?? "";
         public static bool HasKey(string key) => V.ContainsKey(key);
         public static void DeleteKey(string key) => V.Remove(key);
-        public static void DeleteAll() => V.Clear();
     }
 }

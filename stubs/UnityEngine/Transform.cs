@@ -7,25 +7,20 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
-
     public class Transform : Component, IEnumerable
     {
         internal Transform() { }
         GameObject G => gameObject;
 
         public Transform parent { get => G.parentGo?.transform; set => SetParent(value); }
-        public Transform root { get { var g = G; while (g.parentGo != null) g = g.parentGo; return g.transform; } }
         public int childCount => G.childGos.Count;
         public Transform GetChild(int index) => G.childGos[index].transform;
         public IEnumerator GetEnumerator()
         {
             foreach (var c in G.childGos.ToArray()) yield return c.transform;
         }
-        public bool hasChanged { get; set; }
 
         public Vector3 localPosition { get => G.lpos; set => G.lpos = value; }
-        public Quaternion localRotation { get => G.lrot; set => G.lrot = value.normalized; }
         public Vector3 localScale { get => G.lscale; set => G.lscale = value; }
         public Vector3 localEulerAngles { get => G.lrot.eulerAngles; set => G.lrot = Quaternion.Euler(value); }
 
@@ -39,7 +34,6 @@ namespace UnityEngine
             get => G.parentGo == null ? G.lrot : G.parentGo.transform.rotation * G.lrot;
             set => G.lrot = (G.parentGo == null ? value : Quaternion.Inverse(G.parentGo.transform.rotation) * value).normalized;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => G.parentGo == null ? G.lscale : Vector3.Scale(G.parentGo.transform.lossyScale, G.lscale);
 
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
@@ -51,7 +45,6 @@ namespace UnityEngine
             var w = G.lpos + G.lrot * Vector3.Scale(G.lscale, p);
             return G.parentGo == null ? w : G.parentGo.transform.TransformPoint(w);
         }
-        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             if (G.parentGo != null) p = G.parentGo.transform.InverseTransformPoint(p);
@@ -59,38 +52,6 @@ namespace UnityEngine
             return new Vector3(Div(l.x, G.lscale.x), Div(l.y, G.lscale.y), Div(l.z, G.lscale.z));
         }
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
-        public Vector3 InverseTransformVector(Vector3 v) => InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero);
-
-        public void Translate(Vector3 t, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? TransformDirection(t) : t;
-        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
-        public void Rotate(Vector3 euler, Space relativeTo = Space.Self)
-        {
-            var q = Quaternion.Euler(euler);
-            if (relativeTo == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
-        }
-        public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Rotate(new Vector3(x, y, z), relativeTo);
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-        {
-            if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            var q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            var d = worldPosition - position;
-            if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, worldUp);
-        }
-        public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
 
         public void SetParent(Transform p) => SetParent(p, true);
         /// <summary>Moves this object under p (null: to the scene roots), last among its siblings.</summary>
@@ -120,7 +81,6 @@ namespace UnityEngine
             else if (!was && now) Engine.Activate(g);
         }
         List<GameObject> Siblings => G.parentGo != null ? G.parentGo.childGos : Engine.roots;
-        public int GetSiblingIndex() => Siblings.IndexOf(G);
         public void SetSiblingIndex(int index)
         {
             var l = Siblings; l.Remove(G);
@@ -133,7 +93,6 @@ namespace UnityEngine
             for (var g = G; g != null; g = g.parentGo) if (g == p?.gameObject) return true;
             return false;
         }
-        public void DetachChildren() { foreach (var c in G.childGos.ToArray()) c.transform.SetParent(null); }
 
         /// <summary>Descendant by name path "a/b" (each a direct child of the one before), inactive ones included.</summary>
         public Transform Find(string n)
@@ -150,7 +109,6 @@ namespace UnityEngine
             }
             return g.transform;
         }
-        public Transform FindChild(string n) => Find(n);
     }
 
     public sealed class RectTransform : Transform
@@ -158,24 +116,8 @@ namespace UnityEngine
         GameObject G => gameObject;
         public Vector2 sizeDelta { get => G.sizeDelta; set => G.sizeDelta = value; }
         public Vector2 pivot { get => G.pivot; set => G.pivot = value; }
-        public Vector2 anchorMin { get => G.anchorMin; set => G.anchorMin = value; }
-        public Vector2 anchorMax { get => G.anchorMax; set => G.anchorMax = value; }
-        /// <summary>The local position's x and y (anchors are not modelled).</summary>
-        public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
-        public Vector2 offsetMin { get => anchoredPosition - Vector2.Scale(sizeDelta, pivot); set { } }
-        public Vector2 offsetMax { get => anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); set { } }
         /// <summary>Local rectangle around the pivot, of size sizeDelta.</summary>
         public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
-        public void SetSizeWithCurrentAnchors(Axis axis, float size) { var s = sizeDelta; s[(int)axis] = size; sizeDelta = s; }
-        public void GetWorldCorners(Vector3[] corners)
-        {
-            var r = rect;
-            corners[0] = TransformPoint(new Vector3(r.xMin, r.yMin));
-            corners[1] = TransformPoint(new Vector3(r.xMin, r.yMax));
-            corners[2] = TransformPoint(new Vector3(r.xMax, r.yMax));
-            corners[3] = TransformPoint(new Vector3(r.xMax, r.yMin));
-        }
         /// <summary>Screen rectangle (screen-space canvas: world units are pixels), rotation ignored.</summary>
         internal Rect ScreenRect
         {
@@ -186,18 +128,5 @@ namespace UnityEngine
                 return new Rect(p.x - w * pivot.x, p.y - h * pivot.y, w, h);
             }
         }
-        public enum Axis { Horizontal, Vertical }
-    }
-
-    public static class RectTransformUtility
-    {
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint) => rect.ScreenRect.Contains(screenPoint);
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam) => rect.ScreenRect.Contains(screenPoint);
-        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
-        {
-            localPoint = rect.InverseTransformPoint(screenPoint);
-            return true;
-        }
-        public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint) => cam == null ? (Vector2)worldPoint : (Vector2)cam.WorldToScreenPoint(worldPoint);
     }
 }

@@ -12,14 +12,8 @@ namespace UnityEngine.U2D
         readonly List<Sprite> sprites = new List<Sprite>();
         public SpriteAtlas() { }
         public SpriteAtlas(string tag) { name = tag; }
-        public string tag => name;
-        public bool isVariant => false;
-        public int spriteCount => sprites.Count;
         public void Add(Sprite s) { if (s != null) sprites.Add(s); }
         public Sprite GetSprite(string n) => sprites.Find(s => s.name == n || s.name == n + "(Clone)");
-        public int GetSprites(Sprite[] result) { int k = Math.Min(result.Length, sprites.Count); for (int i = 0; i < k; i++) result[i] = sprites[i]; return k; }
-        public int GetSprites(Sprite[] result, string n) { int k = 0; foreach (var s in sprites) if (s.name == n && k < result.Length) result[k++] = s; return k; }
-        public bool CanBindTo(Sprite s) => sprites.Contains(s);
 
         internal static SpriteAtlas FromFolder(string dir, string tag)
         {
@@ -62,6 +56,5 @@ namespace UnityEngine.U2D
             catch (Exception e) { Engine.LogException(e); }
             return got;
         }
-        public static bool HasListeners => atlasRequested != null;
     }
 }
