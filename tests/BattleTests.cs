@@ -2,30 +2,13 @@
 // rules on a battle scene opened by Battle's builder: lines, undo, cascades, special pieces, the
 // move limit. Boards are written top row first, one letter per colour (R G B Y P).
 using System;
-using System.IO;
-using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Vars = CloudOnce.CloudVariables;
 
-public class BattleTests : IDisposable
+public class BattleTests : GameTest
 {
-	readonly string dir = Path.Combine(Path.GetTempPath(), "battletests-" + System.Guid.NewGuid().ToString("N"));
-	Shell shell;
-
-	public void Dispose()
-	{
-		shell?.Run("quit");
-		try { Directory.Delete(dir, true); } catch (IOException) { }
-	}
-
-	string Run(params string[] commands)
-	{
-		var sb = new StringBuilder();
-		foreach (string c in commands) sb.Append(shell.Run(c));
-		return sb.ToString();
-	}
 
 	static GamePiece P(int x, int y) => Grid.instance.transform.Find("piece_" + x + "_" + y).GetComponent<GamePiece>();
 	static BattleHero Enemy => GameObject.Find("enemy").GetComponent<BattleHero>();

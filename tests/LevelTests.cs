@@ -3,30 +3,13 @@
 // LevelManager (HaveCloud's cache, group opening) and of GameUI it relies on.
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Vars = CloudOnce.CloudVariables;
 
-public class LevelTests : IDisposable
+public class LevelTests : GameTest
 {
-	readonly string dir = Path.Combine(Path.GetTempPath(), "leveltests-" + System.Guid.NewGuid().ToString("N"));
-	Shell shell;
-
-	public void Dispose()
-	{
-		shell?.Run("quit");
-		try { Directory.Delete(dir, true); } catch (IOException) { }
-	}
-
-	string Run(params string[] commands)
-	{
-		var sb = new StringBuilder();
-		foreach (string c in commands) sb.Append(shell.Run(c));
-		return sb.ToString();
-	}
 
 	static GameUI UI => GameUI.instance;
 	static LevelManager LM => LevelManager.instance;

@@ -1,34 +1,22 @@
-using System.IO;
-using System.Text;
 using CloudOnce;
 using UnityEngine;
 using Xunit;
 
 // The HUD panels, the camp and the side panels, through the start's scene builders; then the
 // rules of the production queue and the timing rules of gifts, chests, the offer and treasures.
-public class PanelTests
+public class PanelTests : GameTest
 {
-	Shell shell;
-	string dir;
-
-	string Run(params string[] commands)
-	{
-		var sb = new StringBuilder();
-		foreach (string c in commands)
-			sb.Append(shell.Run(c));
-		return sb.ToString();
-	}
 
 	void Menu()
 	{
-		shell = new Shell(Path.Combine(Path.GetTempPath(), "panels-" + System.Guid.NewGuid().ToString("N")));
+		shell = new Shell(dir);
 		Run("wait 12", "type Ann", "click NewProfile/ok", "wait 2");
 	}
 
 	// A new profile in the camp, with the first daily gift claimed and the opening dialog closed.
 	void Camp(string name = "Ann")
 	{
-		shell = new Shell(dir = Path.Combine(Path.GetTempPath(), "panels-" + System.Guid.NewGuid().ToString("N")));
+		shell = new Shell(dir);
 		Run("wait 12", "type " + name, "click NewProfile/ok", "wait 2", "click Menu/play", "wait 10", "click skip", "wait 10");
 		Run("click DailyBonus/coin:100", "wait 2", "click talk/continueButton", "wait 2");
 	}
@@ -175,7 +163,7 @@ public class PanelTests
 	[Fact]
 	public void FirstDailyGiftOpensOnArrivalAndPaysOut()
 	{
-		shell = new Shell(Path.Combine(Path.GetTempPath(), "panels-" + System.Guid.NewGuid().ToString("N")));
+		shell = new Shell(dir);
 		string s = Run("wait 12", "click NewProfile/ok", "wait 2", "click Menu/play", "wait 10", "click skip", "wait 10", "screen");
 		Assert.Contains("DailyBonus/coin:100/day \"Day 1\"", s);
 		var gifts = UI.dailyBonus.gifts;
