@@ -270,7 +270,13 @@ public class LevelTests : GameTest
 		Assert.Contains("MessageBox", Run("click UI/play", "wait 1", "screen"));
 		Assert.Equal("camp", SceneManager.GetActiveScene().name);
 		Run("click MessageBox/ok", "wait 1");
+		Cheat("add:wagon");
+		Assert.Contains("place an item from your inventory", Run("wait 2", "click UI/play", "wait 1", "screen"));
+		Run("click MessageBox/ok", "wait 1");
+		Assert.Equal("camp", SceneManager.GetActiveScene().name);
+		Assert.True(UI.inventoryWindow.newItem.activeSelf);
 		Cheat("remove:task_clearbushes");
+		UI.RemoveItem("wagon", 1);
 		Run("click UI/play", "wait 8");
 		Assert.Equal("level1", SceneManager.GetActiveScene().name);
 		Assert.True(LM.init);
