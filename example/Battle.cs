@@ -17,9 +17,7 @@ public static class Battle
 
     static void Build()
     {
-        var cam = new GameObject("Main Camera");
-        cam.AddComponent<Camera>();
-        cam.transform.position = new Vector3(0, 0, -10);
+        Scenes.Camera().transform.position = new Vector3(0, 0, -10);
 
         var level = new GameObject("Level").AddComponent<LevelMoves>();
         level.numMoves = 20;

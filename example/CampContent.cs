@@ -23,8 +23,7 @@ public static class CampContent
     {
         // Not "camp": the Guid named after the scene keeps its onenter scripts, and Camp.Save
         // clears its own Guid.
-        var campObject = new GameObject("Camp");
-        campObject.transform.SetParent(level);
+        var campObject = Levels.Obj("Camp", level, Vector3.zero);
         campObject.AddComponent<Guid>().guid = "campobjects";
         var camp = campObject.AddComponent<Camp>();
         camp.templates = new List<GameObject>();
@@ -45,15 +44,12 @@ public static class CampContent
             Products(new[] { "water", "grass:1", "10", "1", "rope", "flax:2", "20", "2" }, 0));
 
         // The mage's treasure chest opens the merge board, then rests ten minutes.
-        var chest = new GameObject("treasures");
-        chest.transform.SetParent(level);
-        chest.transform.position = new Vector3(-3, 0, 2);
+        var chest = Levels.Obj("treasures", level, new Vector3(-3, 0, 2));
         chest.AddComponent<Guid>().guid = "treasures";
         chest.AddComponent<BoxCollider>().size = Vector3.one;
         chest.AddComponent<SpriteRenderer>().sprite = Scenes.Art();
         var io = chest.AddComponent<InteractiveObject>();
         io.script = "treasures";
-        io.messageBox = io.task = io.scriptOnAppear = "";
         io.treasures = true;
 
         // Decor: foam at the well, the girl's shadow, a sparkle over the chest that shows from
@@ -72,9 +68,7 @@ public static class CampContent
 
     static GameObject Decor(string name, Transform parent, Vector3 pos)
     {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent);
-        go.transform.position = pos;
+        var go = Levels.Obj(name, parent, pos);
         go.AddComponent<SpriteRenderer>().sprite = Scenes.Art();
         return go;
     }
@@ -89,9 +83,7 @@ public static class CampContent
 
     static GameObject Site(string name, Transform parent, Vector3 pos, string avatar, Product[] products)
     {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent);
-        go.transform.position = pos;
+        var go = Levels.Obj(name, parent, pos);
         var guid = go.AddComponent<Guid>();
         guid.guid = name;
         go.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1, 1.5f);

@@ -6,7 +6,6 @@
 // from the loading scene and survives the load. Every object a job taps has a collider and a
 // unique name.
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.AI;
 
@@ -24,19 +23,7 @@ public static class Levels
 
 	// ---- helpers ----
 
-	// Adds a game component whose unset strings are empty and string arrays empty, as in a scene.
-	static T Add<T>(GameObject go) where T : Component
-	{
-		T c = go.AddComponent<T>();
-		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-		{
-			if (f.FieldType == typeof(string) && f.GetValue(c) == null) f.SetValue(c, "");
-			if (f.FieldType == typeof(string[]) && f.GetValue(c) == null) f.SetValue(c, new string[0]);
-		}
-		return c;
-	}
-
-	static GameObject Obj(string name, Transform parent, Vector3 pos)
+	internal static GameObject Obj(string name, Transform parent, Vector3 pos)
 	{
 		var go = new GameObject(name);
 		go.transform.SetParent(parent);
@@ -50,16 +37,13 @@ public static class Levels
 		var go = Obj(name, parent, pos);
 		go.AddComponent<SpriteRenderer>().sprite = Scenes.Art();
 		go.AddComponent<BoxCollider>().size = new Vector3(size, 1, size);
-		Add<Guid>(go).guid = name;
+		go.AddComponent<Guid>().guid = name;
 		return go;
 	}
 
 	static void Root()
 	{
-		var cam = new GameObject("Main Camera");
-		cam.AddComponent<Camera>();
-		cam.transform.position = new Vector3(0, 10, -10);
-		cam.transform.forward = new Vector3(0, -1, 1);
+		Scenes.Camera().transform.forward = new Vector3(0, -1, 1);
 		level = new GameObject("level").transform;
 		var lm = level.gameObject.AddComponent<LevelManager>();
 		var ground = Obj("ground", level, new Vector3(0, -0.05f, 0));
@@ -81,8 +65,8 @@ public static class Levels
 		var go = Obj(name, level, pos);
 		go.AddComponent<NavMeshAgent>();
 		go.AddComponent<Animator>();
-		Add<Guid>(go).guid = name;
-		var h = Add<Hero>(go);
+		go.AddComponent<Guid>().guid = name;
+		var h = go.AddComponent<Hero>();
 		h.checkCloud = true;
 		h.scriptOnAppear = appear;
 		return h;
@@ -101,7 +85,7 @@ public static class Levels
 	// energy is the designer's value: a third of it, 1 to 5, is spent.
 	static EnergyObstacle Obstacle(Transform parent, string name, float x, float z, int group, int energy, string task, params string[] loot)
 	{
-		var e = Add<EnergyObstacle>(Thing(name, parent, new Vector3(x, 0, z)));
+		var e = Thing(name, parent, new Vector3(x, 0, z)).AddComponent<EnergyObstacle>();
 		e.group = group;
 		e.energy = energy;
 		e.task = task;
@@ -123,8 +107,8 @@ public static class Levels
 	{
 		var pos = new Vector3(x, 0, z);
 		var go = Obj(name, parent, pos);
-		Add<Guid>(go).guid = name;
-		var cs = Add<ConstructionSite>(go);
+		go.AddComponent<Guid>().guid = name;
+		var cs = go.AddComponent<ConstructionSite>();
 		cs.group = group;
 		cs.task = task;
 		cs.scriptOnEnable = scriptOnEnable;
@@ -139,7 +123,7 @@ public static class Levels
 
 	static InteractiveObject Interactive(Transform parent, string name, float x, float z, string script, string messageBox = "", string task = "")
 	{
-		var io = Add<InteractiveObject>(Thing(name, parent, new Vector3(x, 0, z)));
+		var io = Thing(name, parent, new Vector3(x, 0, z)).AddComponent<InteractiveObject>();
 		io.script = script;
 		io.messageBox = messageBox;
 		io.task = task;
@@ -150,7 +134,7 @@ public static class Levels
 
 	static void Pointer(Transform parent, string name, float x, float z, string task)
 	{
-		Add<TaskPointer>(Obj(name, parent, new Vector3(x, 0, z))).task = task;
+		Obj(name, parent, new Vector3(x, 0, z)).AddComponent<TaskPointer>().task = task;
 	}
 
 	// A plot with the growth stages of flax, mandragora and potato.
@@ -160,8 +144,8 @@ public static class Levels
 		var go = Obj(name, parent, pos);
 		var box = go.AddComponent<BoxCollider>();
 		box.size = new Vector3(1, 0.2f, 1);
-		Add<Guid>(go).guid = name;
-		var s = Add<Soil>(go);
+		go.AddComponent<Guid>().guid = name;
+		var s = go.AddComponent<Soil>();
 		// Serialized too: the plant tool sweeps the inactive fourth plot before its Start.
 		s.collider = box;
 		s.highlight = Obj("highlight", go.transform, pos);

@@ -103,8 +103,13 @@ public static partial class Scenes
     public static object Make(Type t, string name, Transform parent)
     {
         Vector3 p = NextSpot(parent);
-        if (t == typeof(Button)) return Btn(name, parent, p.x, p.y);
-        var go = Obj(name, parent, p.x, p.y);
+        return Make(t, name, parent, p.x, p.y);
+    }
+
+    static object Make(Type t, string name, Transform parent, float x, float y, float w = 120, float h = 50)
+    {
+        if (t == typeof(Button)) return Btn(name, parent, x, y, w, h);
+        var go = Obj(name, parent, x, y, w, h);
         if (t == typeof(GameObject)) return go;
         if (t == typeof(Transform)) return go.transform;
         if (t == typeof(RectTransform)) return go.GetComponent<RectTransform>();
@@ -115,18 +120,12 @@ public static partial class Scenes
     // Sets field `name` of c to a new child of the field's type (see Make) and returns it.
     public static T Put<T>(Component c, string name, Transform parent, float x, float y, float w = 120, float h = 50) where T : class
     {
-        object o;
-        if (typeof(T) == typeof(Button)) o = Btn(name, parent, x, y, w, h);
-        else
-        {
-            var go = Obj(name, parent, x, y, w, h);
-            o = typeof(T) == typeof(GameObject) ? go : typeof(T) == typeof(Transform) ? (object)go.transform : go.AddComponent(typeof(T));
-        }
+        object o = Make(typeof(T), name, parent, x, y, w, h);
         c.GetType().GetField(name).SetValue(c, o);
         return (T)o;
     }
 
-    public static GameObject Camera(string scene)
+    public static GameObject Camera()
     {
         var go = new GameObject("Main Camera");
         go.AddComponent<Camera>();
@@ -141,7 +140,7 @@ public static partial class Scenes
 
     public static void BuildMenu()
     {
-        Camera("menu");
+        Camera();
         var canvas = Obj("Canvas", null, 960, 540, 1920, 1080).transform;
         canvas.gameObject.AddComponent<AtlasLoader>().atlas = menuAtlas;
 
@@ -214,7 +213,7 @@ public static partial class Scenes
 
     public static void BuildIntro()
     {
-        Camera("intro");
+        Camera();
         var canvas = Obj("Canvas", null, 960, 540, 1920, 1080).transform;
         var v = Obj("Video", canvas, 960, 540, 1920, 1080).AddComponent<GameVideoPlayer>();
         v.videoPlayer = v.gameObject.AddComponent<VideoPlayer>();
@@ -232,7 +231,7 @@ public static partial class Scenes
 
     public static void BuildOutro()
     {
-        Camera("outro");
+        Camera();
         var go = Obj("Outro", null, 960, 540, 1920, 1080);
         go.AddComponent<CanvasGroup>();
         go.AddComponent<Outro>();
@@ -241,6 +240,6 @@ public static partial class Scenes
 
     public static void BuildEmpty()
     {
-        Camera("empty");
+        Camera();
     }
 }

@@ -21,7 +21,7 @@ public static partial class Scenes
 
     public static void BuildLoading()
     {
-        Camera("loading");
+        Camera();
         var l = Obj("Loading", null, 960, 540, 1920, 1080);
         l.AddComponent<Image>();
         var loading = l.AddComponent<Loading>();
@@ -177,8 +177,7 @@ public static partial class Scenes
         foreach (var part in new[] { "timericon", "chest" })
             Obj(part, tip, 900, 700, 40, 40).AddComponent<Image>().raycastTarget = false;
         Obj("time", tip, 980, 700, 100, 40).AddComponent<Text>().raycastTarget = false;
-        var console = Put<InputField>(ui, "console", hud, 960, 1000, 800, 50);
-        console.gameObject.AddComponent<Image>();
+        Put<InputField>(ui, "console", hud, 960, 1000, 800, 50);
 
         var eu = ui.energyUsage = Obj("energyUsage", hud, 960, 540, 100, 60).AddComponent<EnergyUsageLabel>();
         eu.gameObject.AddComponent<Image>();

@@ -130,13 +130,6 @@ public class Shell
 
     static KeyCode Key(string k) { return (KeyCode)Enum.Parse(typeof(KeyCode), k, true); }
 
-    static bool Active(GameObject go)
-    {
-        for (Transform t = go.transform; t != null; t = t.parent)
-            if (!t.gameObject.activeSelf) return false;
-        return true;
-    }
-
     static string Path(GameObject go)
     {
         string p = go.name;
@@ -166,7 +159,7 @@ public class Shell
     {
         foreach (GameObject go in EngineHost.Objects())
         {
-            if (!Active(go) || IsUi(go) != ui) continue;
+            if (!go.activeInHierarchy || IsUi(go) != ui) continue;
             string p = Path(go);
             if (p == path || p.EndsWith("/" + path)) return go;
         }
@@ -181,7 +174,7 @@ public class Shell
         Print("scene " + SceneManager.GetActiveScene().name);
         foreach (GameObject go in EngineHost.Objects())
         {
-            if (!IsUi(go) || !Active(go) || Hidden(go)) continue;
+            if (!IsUi(go) || !go.activeInHierarchy || Hidden(go)) continue;
             var sb = new StringBuilder();
             var text = go.GetComponent<Text>();
             if (text != null && text.enabled && !string.IsNullOrEmpty(text.text)) sb.Append(" \"" + text.text.Replace("\n", "\\n") + "\"");
@@ -211,7 +204,7 @@ public class Shell
     {
         foreach (GameObject go in EngineHost.Objects())
         {
-            if (IsUi(go) || !Active(go) || go.GetComponent<Camera>() != null) continue;
+            if (IsUi(go) || !go.activeInHierarchy || go.GetComponent<Camera>() != null) continue;
             bool shown = go.GetComponent<Renderer>() != null || go.GetComponent<Collider>() != null;
             foreach (var c in go.GetComponents<MonoBehaviour>())
                 if (c != null && !managers.Contains(c.GetType()) && c.GetType().Assembly != typeof(MonoBehaviour).Assembly) shown = true;

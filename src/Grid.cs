@@ -227,16 +227,15 @@ public class Grid : MonoBehaviour
     }
 
     /// <summary>
-    /// Takes the piece off the board, counts it and clears it; false when the cell is already empty.
+    /// Takes the piece off the board, counts it and clears it; an empty cell is left as it is.
     /// </summary>
-    bool ClearPiece(int x, int y, float delay = 0f)
+    void ClearPiece(int x, int y, float delay = 0f)
     {
         GamePiece p = pieces[x, y];
-        if (p == null) return false;
+        if (p == null) return;
         pieces[x, y] = null;
         collected[(int)p.color]++;
         p.GetComponent<ClearablePiece>().Clear(delay);
-        return true;
     }
 
     /// <summary>

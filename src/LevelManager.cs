@@ -96,17 +96,7 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	T[] Collect<T>() where T : Component {
-		List<T> list = new List<T>();
-		Collect(transform, list);
-		return list.ToArray();
-	}
-
-	void Collect<T>(Transform t, List<T> list) where T : Component {
-		T c = t.GetComponent<T>();
-		if (c != null)
-			list.Add(c);
-		foreach (Transform child in t)
-			Collect(child, list);
+		return gameObject.GetComponentsInChildren<T>(true);
 	}
 
 	void Start() {
@@ -199,10 +189,10 @@ public class LevelManager : MonoBehaviour {
 		}
 	}
 
-	bool Covers(Cloud c, Vector3 pos) {
+	bool Covers(Cloud c, Vector3 pos, float radius = cloudRadius) {
 		float dx = c.position.x - pos.x;
 		float dz = c.position.z - pos.z;
-		return dx * dx + dz * dz < cloudRadius * cloudRadius;
+		return dx * dx + dz * dz < radius * radius;
 	}
 
 	/// <summary>
@@ -278,12 +268,9 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	void LiftClouds(Vector3 pos, float radius) {
-		foreach (Cloud c in clouds) {
-			float dx = c.position.x - pos.x;
-			float dz = c.position.z - pos.z;
-			if (dx * dx + dz * dz < radius * radius)
+		foreach (Cloud c in clouds)
+			if (Covers(c, pos, radius))
 				c.alpha = 0;
-		}
 	}
 
 	/// <summary>

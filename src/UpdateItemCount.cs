@@ -9,8 +9,13 @@ public class UpdateItemCount : MonoBehaviour {
 	public string id;
 	public int needCount;
 
+	Text text;
+
+	void Awake() {
+		text = GetComponent<Text>();
+	}
+
 	void Update() {
-		Text text = GetComponent<Text>();
 		int have = GameUI.instance.GetItemCount(id);
 		if (needCount > 0) {
 			text.text = have + "/" + needCount;

@@ -15,10 +15,12 @@ public abstract class GameTest : IDisposable
 		try { Directory.Delete(dir, true); } catch (IOException) { }
 	}
 
-	protected string Run(params string[] commands)
+	protected string Run(params string[] commands) => Run(shell, commands);
+
+	protected static string Run(Shell s, params string[] commands)
 	{
 		var sb = new StringBuilder();
-		foreach (string c in commands) sb.Append(shell.Run(c));
+		foreach (string c in commands) sb.Append(s.Run(c));
 		return sb.ToString();
 	}
 }

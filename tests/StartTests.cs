@@ -1,20 +1,12 @@
 // The jobs of the start (DESIGN 6: 1-10, 14, 38, 41), each driven through the Shell and its
 // scene builders, then tests of rules and branches met on the way.
 using System.IO;
-using System.Text;
 using UnityEngine;
 using Xunit;
 
-public class StartTests
+public class StartTests : GameTest
 {
     static string NewDir() => Path.Combine(Path.GetTempPath(), "start-" + System.Guid.NewGuid().ToString("N"));
-
-    static string Run(Shell s, params string[] commands)
-    {
-        var sb = new StringBuilder();
-        foreach (string c in commands) sb.Append(s.Run(c));
-        return sb.ToString();
-    }
 
     // First launch: the splashes pass, the new-profile panel takes the name.
     static Shell WithProfile(string name, string dir = null)

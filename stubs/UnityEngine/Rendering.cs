@@ -138,9 +138,8 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly string _text;
-        readonly byte[] _bytes;
         public TextAsset() : this("") { }
-        public TextAsset(string text) { _text = text ?? ""; _bytes = System.Text.Encoding.UTF8.GetBytes(_text); }
+        public TextAsset(string text) { _text = text ?? ""; }
         public string text => _text;
         public override string ToString() => _text;
     }
