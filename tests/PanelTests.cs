@@ -127,6 +127,12 @@ public class PanelTests : GameTest
 		Run("press recipe/item(Clone)", "move 1500 540", "release", "wait 1");
 		Assert.Equal(0, UI.GetItemCount("flax"));
 		Assert.Contains("slots/slot(Clone)/finish/count \"2\"", Run("wait 1", "screen"));
+
+		// The queue is kept across a restart.
+		Run("quit");
+		shell = new Shell(dir);
+		Run("wait 12", "click Menu/play", "wait 8", "click talk/continueButton", "wait 2", "tap tent", "wait 1.5");
+		// The panel rebuilds its slots each second; the click falls between two rebuilds.
 		Run("click slot(Clone)/finish", "wait 1.5", "click slots/slot(Clone)", "wait 3");
 		Assert.Equal(8, CloudVariables.Crystals);
 		Assert.Equal(1, UI.GetItemCount("rope"));
