@@ -20,7 +20,7 @@ public static class Battle
         Scenes.Camera().transform.position = new Vector3(0, 0, -10);
 
         var level = new GameObject("Level").AddComponent<LevelMoves>();
-        level.numMoves = 20;
+        level.numMoves = 10;
         // A battle is won by beating the enemy: no score reaches this when the moves run out.
         level.targetScore = int.MaxValue;
 

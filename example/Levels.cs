@@ -199,7 +199,7 @@ public static class Levels
 	{
 		Root();
 		var a0 = Field(0, 0, 2, 6, 4);
-		Obstacle(a0, "tree1", 1, 2, 0, 6, "", "wood:3");
+		Obstacle(a0, "tree1", 1, 2, 0, 6, "task_findelf", "wood:3");
 		Field(1, 4, 8, 4, 4);
 		Hero("elf", new Vector3(4, 0, 8), "dialog:level1_elf_1");
 		Enemy(Field(3, -4, 8, 4, 4, true), "wolf", -4, 8, 3, "task_fightwolf");
@@ -231,7 +231,7 @@ public static class Levels
 	{
 		Root();
 		var a0 = Field(0, 0, 2, 6, 4);
-		Obstacle(a0, "cactus1", 1, 2, 0, 3, "", "cactusflower");
+		Obstacle(a0, "cactus1", 1, 2, 0, 3, "task_findvendor", "cactusflower");
 		Enemy(a0, "scorpion", -2, 2, 0, "task_fightscorpion");
 		var a17 = Field(17, 5, 8, 4, 4, true);
 		Enemy(a17, "skeleton", 5, 8, 17, "task_fightskeleton");

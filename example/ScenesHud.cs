@@ -9,6 +9,8 @@ public static partial class Scenes
     static readonly string[] levelPictures = { "camp", "level1", "level2", "level3", "battle", "intro" };
     static readonly string[] heroes = { "dwarf", "girl", "mage", "elf", "fairy", "vendor" };
     static readonly string[] campItems = { "wagon", "campfire", "cauldron" };
+    // Goods made only for a task; the production panel lists them while a task needs them.
+    static readonly string[] questItems = { "potionofteleportation", "cannonball" };
     // Item ids the code names beyond those the data sheets list.
     static readonly string[] codeItems = { "coin", "crystal", "star", "energy", "berry", "meat", "mushroom", "bomb", "canusebomb",
         "fertilizer", "wagon", "campfire", "cauldron", "cactusflower", "rope", "flax", "potato", "mandragora", "seedflax",
@@ -161,7 +163,9 @@ public static partial class Scenes
         {
             var t = Obj(id, ui.loot.transform, 960, 540, 64, 64);
             t.AddComponent<Image>().sprite = Art();
-            t.AddComponent<LootType>().type = System.Array.IndexOf(campItems, id) >= 0 ? 4 : 0;
+            var lt = t.AddComponent<LootType>();
+            lt.type = System.Array.IndexOf(campItems, id) >= 0 ? 4 : 0;
+            lt.quest = System.Array.IndexOf(questItems, id) >= 0;
         }
 
         var label = Put<Text>(ui, "priceLabel", hud, 960, 540, 100, 40);
@@ -318,7 +322,7 @@ public static partial class Scenes
     // kind: the id prefix after the last dot; null for the crystal bank (every other bundle).
     static Bank BankPanel(string name, Transform hud, int type, string kind)
     {
-        var b = Panel<Bank>(name, hud);
+        var b = Panel<Bank>(name, hud, false);
         b.type = type;
         var slots = new List<BankSlot>();
         foreach (DataTypes.Bank row in Data.bank)

@@ -122,7 +122,6 @@ public class NewProfile : MonoBehaviour
                 input.ActivateInputField();
             }
         });
-        ok.onClick.AddListener(okEvent);
 
         transform.GetComponentInChildren<UIAnimation>().Show(1, 0);
     }

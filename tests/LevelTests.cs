@@ -364,7 +364,7 @@ public class LevelTests : GameTest
 		Assert.True(Camera.main.transform.position.x < zoomed.x - 1);
 		Cheat("camera:mage");
 		Run("wait 3");
-		Assert.True(Camera.main.transform.position.x > 25);
+		Assert.InRange(Camera.main.transform.position.x, 25f, 35f);
 	}
 
 	[Fact]

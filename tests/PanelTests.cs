@@ -104,6 +104,14 @@ public class PanelTests : GameTest
 		Assert.False(mo.IsMoving());
 		Assert.Equal(new Vector3(0.5f, 0.5f, 1.5f), wagon.transform.position);
 
+		// The wagon's quest good is listed only while a task needs it.
+		string s = Run("wait 1", "tap wagon", "wait 1", "screen");
+		Assert.Contains("products/phoenixfeather", s);
+		Assert.DoesNotContain("products/cannonball", s);
+		UI.AddTask("task_loadcatapult");
+		Assert.Contains("products/cannonball", Run("click Produce/bg", "wait 1", "tap wagon", "wait 1", "screen"));
+		Run("click Produce/bg", "wait 1");
+
 		// After a restart the wagon is back in the camp.
 		Run("quit");
 		shell = new Shell(dir);
@@ -159,7 +167,8 @@ public class PanelTests : GameTest
 		Camp();
 		CloudVariables.Coins = 300;
 		int crystals = CloudVariables.Crystals, energy = CloudVariables.Energy;
-		Run("click Currency/addCrystals", "wait 2", "click Bank/com.rensato.mostarterpack/coinButton", "wait 3");
+		Assert.Contains("Bank/com.rensato.mostarterpack/coinButton [button]", Run("click Currency/addCrystals", "wait 2", "screen"));
+		Run("click Bank/com.rensato.mostarterpack/coinButton", "wait 3");
 		Assert.Equal(50, CloudVariables.Coins);
 		Assert.Equal(crystals + 100, CloudVariables.Crystals);
 		Assert.Equal(energy + 100, CloudVariables.Energy);

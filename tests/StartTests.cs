@@ -41,6 +41,7 @@ public class StartTests : GameTest
         Assert.Contains("Canvas/NewProfile/input [input \"Player\"]", Run(s, "wait 7", "screen"));
         Assert.Contains("Canvas/NewProfile/ok", Run(s, "type  ", "click NewProfile/ok", "wait 1", "screen"));
         Assert.False(PlayerPrefs.HasKey("0_Name"));
+        Assert.False(PlayerPrefs.HasKey("ActiveProfile"));
         string screen = Run(s, "type Ann Lee", "click NewProfile/ok", "wait 1", "screen");
         Assert.DoesNotContain("NewProfile/ok", screen);
         Assert.Contains("\"Welcome: AnnLee. Click here if it's not you.\"", screen);

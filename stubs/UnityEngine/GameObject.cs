@@ -123,7 +123,9 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(name)) return null;
             bool anchored = name.StartsWith("/");
             var parts = name.Trim('/').Split('/');
-            GameObject found = null;
+            // The open scene is searched before the objects kept across loads (the HUD's frames
+            // and pointers are named after the level's heroes).
+            GameObject found = null, kept = null;
             Engine.Walk(g =>
             {
                 if (found != null || !g.activeInHierarchy || g.name != parts[parts.Length - 1]) return;
@@ -131,9 +133,12 @@ namespace UnityEngine
                 for (int i = parts.Length - 2; i >= 0; i--, p = p.parentGo)
                     if (p == null || p.name != parts[i]) return;
                 if (anchored && p != null) return;
-                found = g;
+                var r = g;
+                while (r.parentGo != null) r = r.parentGo;
+                if (!r.dontDestroy) found = g;
+                else if (kept == null) kept = g;
             });
-            return found;
+            return found ?? kept;
         }
     }
 
