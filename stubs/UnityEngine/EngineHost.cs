@@ -36,8 +36,7 @@
 //
 // Timing of the calls (this stand-in): input calls are queued and take effect at the start of the next
 // Frame(), at most one change per key or button a frame (a press then a release queued together come on
-// two frames). PressUI/ReleaseUI dispatch their pointer events in the next frame, before Start/Update;
-// moving the pointer while a UI press is held drags (IBeginDragHandler/IDragHandler/IEndDragHandler).
+// two frames). PressUI/ReleaseUI dispatch their pointer events in the next frame, before Start/Update.
 // A frame: input; UI pointer events and Return for the focused InputField; Start (components awoken
 // before this frame); Update; engine components (NavMeshAgent, VideoPlayer, AudioSource);
 // coroutines; LateUpdate; OnGUI; deferred Destroy; pending scene load; time advances.

@@ -61,7 +61,7 @@ namespace UnityEngine.UI
         public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
     }
 
-    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler, ISelectHandler, IDeselectHandler
+    public class Selectable : UIBehaviour, IPointerDownHandler
     {
         [SerializeField] bool m_Interactable = true;
         /// <summary>interactable, and no CanvasGroup above says otherwise.</summary>
@@ -76,14 +76,9 @@ namespace UnityEngine.UI
             return true;
         }
         public virtual void OnPointerDown(PointerEventData eventData) { }
-        public virtual void OnPointerUp(PointerEventData eventData) { }
-        public virtual void OnPointerEnter(PointerEventData eventData) { }
-        public virtual void OnPointerExit(PointerEventData eventData) { }
-        public virtual void OnSelect(BaseEventData eventData) { }
-        public virtual void OnDeselect(BaseEventData eventData) { }
     }
 
-    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    public class Button : Selectable, IPointerClickHandler
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
         [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
@@ -91,42 +86,26 @@ namespace UnityEngine.UI
         /// <summary>Invokes onClick when the button is active and interactable.</summary>
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData != null && eventData.button != PointerEventData.InputButton.Left) return;
-            Press();
+            if (IsActive() && IsInteractable()) m_OnClick.Invoke();
         }
-        public virtual void OnSubmit(BaseEventData eventData) => Press();
-        void Press() { if (IsActive() && IsInteractable()) m_OnClick.Invoke(); }
     }
 
-    public class InputField : Selectable, IPointerClickHandler, ISubmitHandler
+    public class InputField : Selectable, IPointerClickHandler
     {
         [Serializable] public class SubmitEvent : UnityEvent<string> { }
-        [Serializable] public class OnChangeEvent : UnityEvent<string> { }
         /// <summary>The field that has the keyboard (EngineHost.Type writes into it).</summary>
         internal static InputField focused;
         [SerializeField] string m_Text = "";
-        public Text textComponent;
-        public int characterLimit;
         public SubmitEvent onEndEdit = new SubmitEvent();
-        public OnChangeEvent onValueChanged = new OnChangeEvent();
         public string text
         {
             get => m_Text;
-            set
-            {
-                var v = value ?? "";
-                if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
-                if (v == m_Text) return;
-                m_Text = v;
-                if (textComponent != null) textComponent.text = v;
-                onValueChanged.Invoke(v);
-            }
+            set => m_Text = value ?? "";
         }
         /// <summary>Takes the keyboard when active and interactable.</summary>
         public void ActivateInputField() { if (IsActive() && IsInteractable()) focused = this; }
         public void DeactivateInputField() { if (focused == this) focused = null; }
         public virtual void OnPointerClick(PointerEventData eventData) => ActivateInputField();
-        public virtual void OnSubmit(BaseEventData eventData) => ActivateInputField();
         protected override void OnDisable() { DeactivateInputField(); }
     }
 
@@ -136,9 +115,9 @@ namespace UnityEngine.UI
     public class GraphicRaycaster : BaseRaycaster
     {
         public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList)
-            => RaycastAllGraphics(gameObject, eventData.position, resultAppendList, this);
+            => RaycastAllGraphics(gameObject, eventData.position, resultAppendList);
 
-        internal static void RaycastAllGraphics(GameObject under, Vector2 p, List<RaycastResult> results, BaseRaycaster module = null)
+        internal static void RaycastAllGraphics(GameObject under, Vector2 p, List<RaycastResult> results)
         {
             var order = new Dictionary<GameObject, int>();
             int n = 0;
@@ -153,9 +132,8 @@ namespace UnityEngine.UI
                 hits.Add((gr, cv != null ? cv.sortingOrder : 0, order.TryGetValue(gr.gameObject, out var i) ? i : 0));
             }
             hits.Sort((a, b) => a.sort != b.sort ? b.sort.CompareTo(a.sort) : b.idx.CompareTo(a.idx));
-            int k = 0;
             foreach (var h in hits)
-                results.Add(new RaycastResult { gameObject = h.g.gameObject, module = module, index = k++, depth = h.idx, sortingOrder = h.sort, screenPosition = p, worldPosition = h.g.transform.position });
+                results.Add(new RaycastResult { gameObject = h.g.gameObject });
         }
 
         static bool Blocked(GameObject g)
