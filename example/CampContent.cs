@@ -14,7 +14,7 @@ public static class CampContent
         new[] { "campfire", "elf", "complete:task_placecampfire,dialog:camp_mage_campfire_2",
             "mashedpotato", "potato:2", "30", "2" },
         new[] { "cauldron", "mage", "complete:task_placecauldron,dialog:camp_mage_cauldron_4",
-            "potionofteleportation", "mandragora:1,water:1", "60", "3" },
+            "potionofteleportation", "mandragora:1,water:1", "60", "3", "fertilizer", "grass:2,water:1", "30", "2" },
     };
 
     static readonly Vector3[] spots = { new Vector3(-4, 0.5f, 3), new Vector3(0, 0.5f, 4), new Vector3(4, 0.5f, 3) };

@@ -12,6 +12,7 @@ using UnityEngine.AI;
 public static class Levels
 {
 	static Transform level, areas;
+	static GameObject effect;
 
 	public static void Register()
 	{
@@ -58,6 +59,13 @@ public static class Levels
 		lm.cloudTemplate.AddComponent<SphereCollider>();
 		lm.cloudTemplate.SetActive(false);
 		areas = Obj("areas", level, Vector3.zero).transform;
+		// The clearing effect, a prefab under an inactive holder: a one-second sound that the
+		// sound switch mutes.
+		var prefabs = Obj("prefabs", level, Vector3.zero);
+		prefabs.SetActive(false);
+		effect = Obj("effect", prefabs.transform, Vector3.zero);
+		effect.AddComponent<AudioSource>().clip = new AudioClip { length = 1 };
+		effect.AddComponent<SoundSettings>();
 	}
 
 	static Hero Hero(string name, Vector3 pos, string appear = "")
@@ -90,6 +98,7 @@ public static class Levels
 		e.energy = energy;
 		e.task = task;
 		e.loot = loot;
+		e.effect = effect;
 		return e;
 	}
 
@@ -174,7 +183,7 @@ public static class Levels
 
 		var a1 = Field(1, 3, 6, 6, 4);
 		Enemy(a1, "boar", 1.5f, 6, 1, "task_fightboar").scriptOnAppear = "dialog:camp_dwarf_boar";
-		Site(a1, "camp", 4.5f, 6, 1, "task_buildcamp", "dialog:buildcamp");
+		Site(a1, "camp", 4.5f, 6, 1, "task_buildcamp", "task:task_buildcamp,dialog:buildcamp").script = "tutorial:1,task:task_findelf,hintui:UI/play";
 		Obstacle(a1, "stump", 4.5f, 6, 1, 3, "", "wood:3");
 
 		var a4 = Field(4, -5.5f, 6, 4, 2, true);

@@ -12,7 +12,7 @@ public static partial class Scenes
     // Goods made only for a task; the production panel lists them while a task needs them.
     static readonly string[] questItems = { "potionofteleportation", "cannonball" };
     // Item ids the code names beyond those the data sheets list.
-    static readonly string[] codeItems = { "coin", "crystal", "star", "energy", "berry", "meat", "mushroom", "bomb", "canusebomb",
+    static readonly string[] codeItems = { "coin", "crystal", "star", "energy", "berry", "meat", "mushroom", "bomb",
         "fertilizer", "wagon", "campfire", "cauldron", "cactusflower", "rope", "flax", "potato", "mandragora", "seedflax",
         "seedpotato", "seedmandragora", "potionofteleportation", "water", "wood", "grass", "mashedpotato", "cloth", "stone",
         "nails", "hook", "quartz", "metal", "stonedust", "sawdust", "cannonball", "phoenixfeather" };
@@ -62,6 +62,8 @@ public static partial class Scenes
         foreach (DataTypes.Dialog d in Data.dialog)
             foreach (string cmd in d.script.Split(','))
                 if (cmd.StartsWith("add:")) ids.Add(cmd.Split(':')[1]);
+        // A flag the bomb button reads, not an item: without a template it stays out of the inventory.
+        ids.Remove("canusebomb");
         return ids;
     }
 
@@ -170,7 +172,7 @@ public static partial class Scenes
 
         var label = Put<Text>(ui, "priceLabel", hud, 960, 540, 100, 40);
         Child("coin", label.transform, -40);
-        Put<GameObject>(ui, "hintArrow", hud, 960, 540, 60, 60).AddComponent<Image>();
+        Put<GameObject>(ui, "hintArrow", hud, 960, 540, 60, 60).AddComponent<Image>().sprite = Art();
         Put<Image>(ui, "arrowup", hud, 960, 540, 60, 60);
         ui.move = Obj("move", hud, 960, 540, 0, 0);
         Put<GameObject>(ui, "moveToolBlocker", ui.move.transform, 960, 160, 640, 140).AddComponent<Image>();
@@ -226,6 +228,8 @@ public static partial class Scenes
         AdventurerPanel(ui, hud);
         DailyBonusPanel(ui, hud);
         ui.splendid = Panel<Splendid>("Splendid", hud);
+        foreach (DataTypes.Bank row in Data.bank)
+            if (row.id.EndsWith(".mosplendid")) Slot(row.id, ui.splendid.transform);
         Fill(ui.splendid);
         ui.inspector = Panel<Inspector>("Inspector", hud, false);
         Fill(ui.inspector);
@@ -314,12 +318,14 @@ public static partial class Scenes
         var icons = new List<GameObject>();
         for (int i = 0; i < 8; i++) { var go = Child("tile" + i, t.transform); go.GetComponent<Image>().sprite = Art(); icons.Add(go); }
         t.icons = icons.ToArray();
+        Put<Button>(t, "closeHelp", Put<GameObject>(t, "help", t.transform, 960, 540).transform, 1200, 800);
         Fill(t);
     }
 
     static readonly string[] bankKinds = { "mocoins", "moenergy", "mobomb", "mofert" };
 
-    // kind: the id prefix after the last dot; null for the crystal bank (every other bundle).
+    // kind: the id prefix after the last dot; null for the crystal bank (every other bundle but
+    // the special offer's, which the Splendid panel holds).
     static Bank BankPanel(string name, Transform hud, int type, string kind)
     {
         var b = Panel<Bank>(name, hud, false);
@@ -329,19 +335,25 @@ public static partial class Scenes
         {
             string id = row.id.Substring(row.id.LastIndexOf('.') + 1);
             string k = System.Array.Find(bankKinds, id.StartsWith);
-            if (k != kind) continue;
-            var s = Obj(row.id, b.transform, 960, 540, 200, 300).AddComponent<BankSlot>();
-            s.tcount = ChildText("tcount", s.transform, 0, -60);
-            Child("icon", s.tcount.transform, -40);
-            Put<Button>(s, "coinButton", s.transform, 960, 420);
-            Fill(s);
-            slots.Add(s);
+            if (k != kind || id == "mosplendid") continue;
+            slots.Add(Slot(row.id, b.transform));
         }
         int basic = System.Math.Min(4, slots.Count);
         b.basicSlots = slots.GetRange(0, basic).ToArray();
         b.extraSlots = slots.GetRange(basic, slots.Count - basic).ToArray();
         Fill(b);
         return b;
+    }
+
+    // A slot named after its bank row: the bundle's rows and a coin button that buys it.
+    static BankSlot Slot(string id, Transform parent)
+    {
+        var s = Obj(id, parent, 960, 540, 200, 300).AddComponent<BankSlot>();
+        s.tcount = ChildText("tcount", s.transform, 0, -60);
+        Child("icon", s.tcount.transform, -40);
+        Put<Button>(s, "coinButton", s.transform, 960, 420);
+        Fill(s);
+        return s;
     }
 
     static void BankPanels(GameUI ui, Transform hud)
@@ -384,6 +396,7 @@ public static partial class Scenes
         a.chests = chests.ToArray();
         a.fill = fills.ToArray();
         a.reward = IconCount("reward", a.transform);
+        Put<Transform>(a, "content", Put<GameObject>(a, "tooltip", a.transform, 960, 300).transform, 960, 300);
         Fill(a);
     }
 

@@ -213,6 +213,7 @@ public class Shell
             string line = Path(go) + " (" + F(p.x) + ", " + F(p.y) + ", " + F(p.z) + ")";
             var sr = go.GetComponent<SpriteRenderer>();
             if (sr != null && sr.color.a < 1) line += " alpha=" + F(sr.color.a);
+            if (go.GetComponent<AudioSource>()?.isPlaying == true) line += " [sound]";
             Print(line);
         }
     }

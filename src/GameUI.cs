@@ -1960,7 +1960,8 @@ public class GameUI : MonoBehaviour {
 
         // Shows "current/max" below the maximum and just the number at or above it. The colour
         // goes yellow at half fill and red at 10%.
-        if (needUpdate || energy.text.Length == 0) {
+        if (needUpdate || energy.text.Length == 0 || prevEnergy != currentEnergy) {
+            prevEnergy = currentEnergy;
             int MaxEnergy = GetMaxEnergyForLvl(CloudOnce.CloudVariables.Lvl);
             if (CloudOnce.CloudVariables.Energy < MaxEnergy) {
                 energy.text = currentEnergy + "/" + MaxEnergy;

@@ -64,6 +64,28 @@ public class LevelTests : GameTest
 		Assert.True(Active("bush2"));
 	}
 
+	// Taps an obstacle, confirms, and returns the world's line of the clearing effect once it shows.
+	string Effect(string obstacle)
+	{
+		Run("tap " + obstacle, "wait 0.5", "click energyUsage(Clone)");
+		for (int i = 0; i < 80; i++)
+			foreach (string line in Run("wait 0.1", "world").Split('\n'))
+				if (line.StartsWith("effect(Clone)")) return line;
+		return "";
+	}
+
+	[Fact]
+	public void Job05_AClearedObstaclesEffectSoundsUnlessTheSoundSwitchIsOff()
+	{
+		EnterCamp();
+		Assert.EndsWith("[sound]", Effect("bush1"));
+		Run("wait 3", "click UI/settings", "wait 1", "click Options/musicon", "click Options/close", "wait 1");
+		Assert.Equal(1, PlayerPrefs.GetInt("sfxoff"));
+		string line = Effect("bush2");
+		Assert.StartsWith("effect(Clone)", line);
+		Assert.DoesNotContain("[sound]", line);
+	}
+
 	[Fact]
 	public void CompleteTaskCountsTheObstaclesStillCarryingTheTask()
 	{
@@ -183,6 +205,7 @@ public class LevelTests : GameTest
 		PlayerPrefs.Save();
 		EnterCamp(false);
 		Assert.Equal(42, Vars.Energy);
+		Assert.Contains("Currency/addEnergy/energy \"42/45\"", Run("screen"));
 		Run("quit");
 		// Away ten minutes with 43: full at 45, and the clock stops.
 		Vars.Energy = 43;
@@ -191,6 +214,7 @@ public class LevelTests : GameTest
 		EnterCamp(false);
 		Assert.Equal(45, Vars.Energy);
 		Assert.Equal(0, Vars.EnergyStart);
+		Assert.Contains("Currency/addEnergy/energy \"45\"", Run("screen"));
 	}
 
 	[Fact]
@@ -263,24 +287,40 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_PlayTravelsToTheTasksLevelAndRefusesWithUnclaimedTasks()
+	public void Job19_BuildingTheCampShowsPlayWhichTravelsToTheTasksLevel()
 	{
 		EnterCamp();
-		Cheat("tutorial:1,task:task_findelf,complete:task_clearbushes");
-		Assert.Contains("MessageBox", Run("click UI/play", "wait 1", "screen"));
-		Assert.Equal("camp", SceneManager.GetActiveScene().name);
-		Run("click MessageBox/ok", "wait 1");
-		Cheat("add:wagon");
+		Clear("bush1");
+		Clear("bush2");
+		Run("wait 2", "click continueButton", "wait 1");
+		Clear("stump");
+		Assert.Contains("talk/dwarf/text", Run("wait 2", "screen"));
+		Assert.Contains("task_buildcamp", Current);
+		Assert.False(UI.play.gameObject.activeSelf);
+		UI.AddItem("wood", 20);
+		UI.AddItem("grass", 30);
+		Run("click continueButton", "wait 1", "tap camp", "wait 1", "click taskComplete", "wait 2");
+		Assert.Contains("task_buildcamp", UI.gameData.completeTasks);
+		Assert.Contains("task_findelf", Current);
+		Assert.True(UI.play.gameObject.activeSelf);
+		Assert.Contains("GameUI/hintArrow [image]", Run("screen"));
+		Assert.Contains("Complete the tasks", Run("click UI/play", "wait 1", "screen"));
+		Run("click MessageBox/ok", "wait 1", "click UI/tasks", "wait 1", "click slot(Clone)/complete", "wait 3");
+		Run("click slot(Clone)/complete", "wait 3", "click TaskList/close", "wait 1", "click UI/play", "wait 8");
+		Assert.Equal("level1", SceneManager.GetActiveScene().name);
+		Assert.Contains("talk/dwarf/text", Run("screen"));
+		Assert.Equal("level1_dwarf_1", UI.gameData.currentDialog);
+	}
+
+	[Fact]
+	public void PlayRefusesWhileANewItemWaitsToBePlaced()
+	{
+		EnterCamp();
+		Cheat("tutorial:1,task:task_findelf,add:wagon");
 		Assert.Contains("place an item from your inventory", Run("wait 2", "click UI/play", "wait 1", "screen"));
 		Run("click MessageBox/ok", "wait 1");
 		Assert.Equal("camp", SceneManager.GetActiveScene().name);
 		Assert.True(UI.inventoryWindow.newItem.activeSelf);
-		Cheat("remove:task_clearbushes");
-		UI.RemoveItem("wagon", 1);
-		Run("click UI/play", "wait 8");
-		Assert.Equal("level1", SceneManager.GetActiveScene().name);
-		Assert.True(LM.init);
-		Assert.Equal("level1_dwarf_1", UI.gameData.currentDialog);
 	}
 
 	[Fact]

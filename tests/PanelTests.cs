@@ -61,8 +61,10 @@ public class PanelTests : GameTest
 	{
 		Camp();
 		UI.AddItem("wood", 3);
+		UI.AddItem("canusebomb");
 		string s = Run("click UI/inventorybig", "wait 1", "screen");
 		Assert.Contains("content/wood/count \"3\"", s);
+		Assert.DoesNotContain("canusebomb", s);
 		s = Run("press content/wood", "screen");
 		Assert.Contains("Inventory/tooltip \"Wood\"", s);
 		s = Run("release", "key Escape", "wait 1", "screen");
@@ -123,6 +125,20 @@ public class PanelTests : GameTest
 		Assert.True(wagon == null);
 		Assert.Equal(1, UI.GetItemCount("wagon"));
 		Assert.Equal("0", UI.GetSceneState("camp").state.Find(g => g.guid == "campobjects").state.Find(x => x.key == "count").val);
+	}
+
+	[Fact]
+	public void TheCauldronShowsItsOwnRecipeAfterTheTentsPanel()
+	{
+		Camp();
+		UI.AddItem("cauldron");
+		Run("click UI/inventorybig", "wait 1", "click content/cauldron", "wait 1", "click move/accept", "wait 2");
+		Run("tap tent", "wait 1", "click Produce/bg", "wait 1");
+		string s = Run("tap cauldron", "wait 1", "screen");
+		Assert.Contains("Produce/title \"Cauldron\"", s);
+		Assert.Contains("Produce/products/fertilizer", s);
+		Assert.Contains("recipe/item(Clone)/count \"0/2\"", s);
+		Assert.Contains("recipe/item(Clone)/count \"0/1\"", s);
 	}
 
 	[Fact]
@@ -205,6 +221,11 @@ public class PanelTests : GameTest
 		Assert.Equal(coins + 50, CloudVariables.Coins);
 		Run("click Adventurer/coin:100,fertilizer:1", "wait 2");
 		Assert.Equal(coins + 50, CloudVariables.Coins);
+
+		// Held, a chest shows its loot in the tooltip, which goes with all its rows on release.
+		string s = Run("press Adventurer/coin:100,fertilizer:1", "wait 0.5", "screen");
+		Assert.Contains("Adventurer/tooltip/content/reward(Clone)/count \" x 100\"", s);
+		Assert.DoesNotContain("reward(Clone)", Run("release", "wait 0.5", "screen"));
 	}
 
 	[Fact]
@@ -215,13 +236,25 @@ public class PanelTests : GameTest
 		UI.splendid.Show();
 		string s = Run("wait 1", "click UI/splendidButton", "wait 1", "screen");
 		Assert.Matches("Splendid/remainingTime \"23:59:5\\d\"", s);
+
+		// Its bundle is bought there with coins, and is no slot of the crystal bank.
+		string slot = UI.splendid.GetComponentInChildren<BankSlot>().name;
+		Assert.EndsWith(".mosplendid", slot);
+		Assert.DoesNotContain(UI.bank.basicSlots, b => b.name == slot);
+		Assert.DoesNotContain(UI.bank.extraSlots, b => b.name == slot);
+		int coins = CloudVariables.Coins, crystals = CloudVariables.Crystals;
+		Run("click Splendid/" + slot + "/coinButton", "wait 3");
+		Assert.Equal(coins - 100 + 5000, CloudVariables.Coins);
+		Assert.Equal(crystals + 100, CloudVariables.Crystals);
 	}
 
 	[Fact]
 	public void TreasureBoardSwipesCollectsAndRests()
 	{
 		Camp();
-		string s = Run("tap treasures", "wait 2", "click Treasures/closeHelp", "screen");
+		Assert.Contains("Treasures/help/closeHelp [button]", Run("tap treasures", "wait 2", "screen"));
+		string s = Run("click Treasures/help/closeHelp", "screen");
+		Assert.DoesNotContain("closeHelp", s);
 		Assert.Contains("Treasures/movesCount \"150\"", s);
 		s = Run("press Treasures", "move 1500 540", "release", "wait 1", "screen");
 		Assert.Contains("Treasures/movesCount \"149\"", s);

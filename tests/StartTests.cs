@@ -54,7 +54,7 @@ public class StartTests : GameTest
     {
         var s = WithProfile("Ann");
         string screen = Run(s, "click Menu/profiles", "wait 1", "click Profiles/create", "wait 1", "click NewProfile/input", "type ANN", "click NewProfile/ok", "wait 1", "screen");
-        Assert.Contains("MessageBox/text \"profileexist\"", screen);
+        Assert.Contains("MessageBox/text \"A profile with this name already exists\"", screen);
         Assert.False(PlayerPrefs.HasKey("1_Name"));
     }
 

@@ -163,13 +163,15 @@ namespace UnityEngine
         public float length { get; set; }
     }
 
-    /// <summary>Keeps its play state; a clip with a length stops when it ends (unless loop).</summary>
+    /// <summary>Keeps its play state; a clip with a length stops when it ends (unless loop). As
+    /// with Unity's default play-on-awake, a source with a clip starts on its first frame enabled
+    /// and active.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float pitch = 1f;
         public bool loop;
-        [NonSerialized] bool playing, paused;
+        [NonSerialized] bool playing, paused, woke;
         public float time { get; set; }
         public bool isPlaying => playing && !paused;
         public void Play() { playing = true; paused = false; time = 0; }
@@ -178,6 +180,7 @@ namespace UnityEngine
         internal override bool ticks => true;
         internal override void EngineTick()
         {
+            if (!woke) { woke = true; if (clip != null) Play(); }
             if (!playing || paused) return;
             time += Time.deltaTime * pitch;
             if (clip != null && clip.length > 0 && time >= clip.length) { if (loop) time %= clip.length; else Stop(); }
