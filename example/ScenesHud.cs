@@ -228,8 +228,7 @@ public static partial class Scenes
         AdventurerPanel(ui, hud);
         DailyBonusPanel(ui, hud);
         ui.splendid = Panel<Splendid>("Splendid", hud);
-        foreach (DataTypes.Bank row in Data.bank)
-            if (row.id.EndsWith(".mosplendid")) Slot(row.id, ui.splendid.transform);
+        Slots("mosplendid", ui.splendid.transform);
         Fill(ui.splendid);
         ui.inspector = Panel<Inspector>("Inspector", hud, false);
         Fill(ui.inspector);
@@ -322,22 +321,13 @@ public static partial class Scenes
         Fill(t);
     }
 
-    static readonly string[] bankKinds = { "mocoins", "moenergy", "mobomb", "mofert" };
+    static readonly string[] bankKinds = { "mocoins", "moenergy", "mobomb", "mofert", "mosplendid" };
 
-    // kind: the id prefix after the last dot; null for the crystal bank (every other bundle but
-    // the special offer's, which the Splendid panel holds).
     static Bank BankPanel(string name, Transform hud, int type, string kind)
     {
         var b = Panel<Bank>(name, hud, false);
         b.type = type;
-        var slots = new List<BankSlot>();
-        foreach (DataTypes.Bank row in Data.bank)
-        {
-            string id = row.id.Substring(row.id.LastIndexOf('.') + 1);
-            string k = System.Array.Find(bankKinds, id.StartsWith);
-            if (k != kind || id == "mosplendid") continue;
-            slots.Add(Slot(row.id, b.transform));
-        }
+        var slots = Slots(kind, b.transform);
         int basic = System.Math.Min(4, slots.Count);
         b.basicSlots = slots.GetRange(0, basic).ToArray();
         b.extraSlots = slots.GetRange(basic, slots.Count - basic).ToArray();
@@ -345,15 +335,24 @@ public static partial class Scenes
         return b;
     }
 
-    // A slot named after its bank row: the bundle's rows and a coin button that buys it.
-    static BankSlot Slot(string id, Transform parent)
+    // A slot for each bank row of the kind (the listed prefix of its id after the last dot; null
+    // for the crystal bank, every other bundle), named after the row: the bundle's rows and a coin
+    // button that buys it. The special offer's kind goes to the Splendid panel.
+    static List<BankSlot> Slots(string kind, Transform parent)
     {
-        var s = Obj(id, parent, 960, 540, 200, 300).AddComponent<BankSlot>();
-        s.tcount = ChildText("tcount", s.transform, 0, -60);
-        Child("icon", s.tcount.transform, -40);
-        Put<Button>(s, "coinButton", s.transform, 960, 420);
-        Fill(s);
-        return s;
+        var slots = new List<BankSlot>();
+        foreach (DataTypes.Bank row in Data.bank)
+        {
+            string id = row.id.Substring(row.id.LastIndexOf('.') + 1);
+            if (System.Array.Find(bankKinds, id.StartsWith) != kind) continue;
+            var s = Obj(row.id, parent, 960, 540, 200, 300).AddComponent<BankSlot>();
+            s.tcount = ChildText("tcount", s.transform, 0, -60);
+            Child("icon", s.tcount.transform, -40);
+            Put<Button>(s, "coinButton", s.transform, 960, 420);
+            Fill(s);
+            slots.Add(s);
+        }
+        return slots;
     }
 
     static void BankPanels(GameUI ui, Transform hud)
