@@ -56,6 +56,7 @@ public class Bank : MonoBehaviour {
 		gameObject.SetActive(false);
 		if (completeEvent != null) {
 			completeEvent.Invoke ();
+			completeEvent = null;
 		}	
 		GameUI.instance.uiContainer.SetActive(true);
 		GameUI.instance.uiCurrency.SetActive(true);

@@ -107,6 +107,7 @@ public class Cloud
                 a = alpha;
             prevAlpha = a;
             sr.color = new Color(1, 1, 1, a);
+            sr.enabled = true;
         }
     }
 }

@@ -236,7 +236,7 @@ void CalcBounds() {
     }
 
     if(gameObject.GetComponent<Renderer>() != null) {
-        combinedBounds = gameObject.GetComponent<Renderer>().bounds;
+        combinedBounds.Encapsulate(gameObject.GetComponent<Renderer>().bounds);
     }
 }
 

@@ -81,7 +81,7 @@ void Update() {
             gameObject.SetActive(false);
         }
     } else {
-        cg.alpha += Time.deltaTime * 2f;
+        // Alpha reaches 1 a frame before the flip, so IsFadedin can see the full overlay.
         if(cg.alpha == 1f) {
             fade = true;
             if(fadeinEvent != null) {
@@ -89,6 +89,7 @@ void Update() {
                 fadeinEvent = null;
             }
         }
+        cg.alpha += Time.deltaTime * 2f;
     }
 }
 

@@ -2129,10 +2129,10 @@ public class GameUI : MonoBehaviour {
                 restoreEnergyCount.text = cost.ToString();
 
                 int min = ts.Minutes;
-                int sec = ts.Seconds;
+                int sec = min * 60 + ts.Seconds;
                 restoreEnergyTime.text = sec.ToString() + " " + LocalizedString.Localize("secshort");
             }
-            if (DateTime.Compare(tt, Backend.currentTime) <= 0 || ts.Seconds > RemoteSettings.GetInt("EnergyRestore", 60)) {
+            if (DateTime.Compare(tt, Backend.currentTime) <= 0 || ts.TotalSeconds > RemoteSettings.GetInt("EnergyRestore", 60)) {
                 CloudOnce.CloudVariables.Energy++;
 
                 if (CloudOnce.CloudVariables.Energy >= GetMaxEnergyForLvl(CloudOnce.CloudVariables.Lvl)) {

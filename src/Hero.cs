@@ -46,6 +46,10 @@ public class Hero : MonoBehaviour {
 	/// </summary>
 	float maxAlpha = 1;
 	float prevMaxAlpha = 1;
+	/// <summary>
+	/// The maxAlpha that SetAlpha last applied, so a new cloud cap is applied at an unchanged alpha.
+	/// </summary>
+	float appliedMaxAlpha = 1;
 	NavMeshAgent agent;
 	Animator anim;
 	/// <summary>
@@ -203,7 +207,7 @@ public class Hero : MonoBehaviour {
 	/// example, alpha 1 with maxAlpha 0.5 gives 0.5 and the alpha material.
 	/// </summary>
 	void SetAlpha(float alpha) {
-		if (currentAlpha == alpha)
+		if (currentAlpha == alpha && appliedMaxAlpha == maxAlpha)
 			return;
 		if (alpha < 0)
 			alpha = 0;
@@ -211,6 +215,7 @@ public class Hero : MonoBehaviour {
 			alpha = 1;
 
 		currentAlpha = alpha;
+		appliedMaxAlpha = maxAlpha;
 		var r = gameObject.GetComponentsInChildren<Renderer>();
 		for (var i = 0;i < r.Length; i++) {
 			var d = r[i];

@@ -17,6 +17,9 @@ public class Inspector : MonoBehaviour {
 			gameObject.SetActive(false);
 		});
 		input.onEndEdit.AddListener((r) => {
+			// Editing also ends when the field loses focus; only Return with some text submits.
+			if (r.Length == 0 || !(Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter)))
+				return;
 			gameObject.SetActive(false);
 			GameUI.instance.ParseScript(r);
 			input.text = "";

@@ -49,12 +49,14 @@ public class MusicPlayer : MonoBehaviour
 
     public void OnDestroy()
     {
-        // Clearing the singleton lets a later Awake claim it.
-        instance = null;
+        // Clearing the singleton lets a later Awake claim it; a destroyed copy leaves it alone.
+        if (instance == this)
+            instance = null;
     }
 
     void Awake()
     {
+        source = GetComponent<AudioSource>();
         if (instance == null)
         {
             instance = this;
@@ -62,7 +64,6 @@ public class MusicPlayer : MonoBehaviour
             {
                 DontDestroyOnLoad(gameObject);
             }
-            source = GetComponent<AudioSource>();
         }
         else
         {

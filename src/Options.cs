@@ -104,30 +104,35 @@ public class Options : MonoBehaviour
 
         // Pressing soundon stores musicoff = 1 and soundoff clears it; musicon and musicoff
         // likewise toggle the sfxoff flag.
+        soundon.onClick.RemoveAllListeners();
         soundon.onClick.AddListener(() =>
         {
             PlayerPrefs.SetInt("musicoff", 1);
             UpdateButtonsState();
         });
 
+        soundoff.onClick.RemoveAllListeners();
         soundoff.onClick.AddListener(() =>
         {
             PlayerPrefs.SetInt("musicoff", 0);
             UpdateButtonsState();
         });
 
+        musicon.onClick.RemoveAllListeners();
         musicon.onClick.AddListener(() =>
         {
             PlayerPrefs.SetInt("sfxoff", 1);
             UpdateButtonsState();
         });
 
+        musicoff.onClick.RemoveAllListeners();
         musicoff.onClick.AddListener(() =>
         {
             PlayerPrefs.SetInt("sfxoff", 0);
             UpdateButtonsState();
         });
 
+        fullscreenoff.onClick.RemoveAllListeners();
         fullscreenoff.onClick.AddListener(() =>
         {
             PlayerPrefs.SetInt("windowed", 1);
@@ -137,6 +142,7 @@ public class Options : MonoBehaviour
             Screen.SetResolution(1366, 768, false);
         });
 
+        fullscreenon.onClick.RemoveAllListeners();
         fullscreenon.onClick.AddListener(() =>
         {
             PlayerPrefs.SetInt("windowed", 0);
@@ -144,6 +150,7 @@ public class Options : MonoBehaviour
             Screen.SetResolution(1920, 1080, true);
         });
 
+        review.onClick.RemoveAllListeners();
         review.onClick.AddListener(() =>
         {
             // Fades out, then reloads the menu scene through Loading.
@@ -153,6 +160,7 @@ public class Options : MonoBehaviour
             });
         });
 
+        cursoroff.onClick.RemoveAllListeners();
         cursoroff.onClick.AddListener(() =>
         {
             PlayerPrefs.SetInt("systemcursor", 1);
@@ -161,6 +169,7 @@ public class Options : MonoBehaviour
 
         });
 
+        cursoron.onClick.RemoveAllListeners();
         cursoron.onClick.AddListener(() =>
         {
             PlayerPrefs.SetInt("systemcursor", 0);

@@ -251,6 +251,7 @@ public class Plant : MonoBehaviour {
                 RemovePlantingTool();
                 frame.SetActive(false);
                 LevelManager.instance.clickDelay = 0.5f;
+                break;
               }
             }
             else if (plantingTool.name == "fertilizer" && growStage > 0 && growStage < 1 && GameUI.instance.GetItemCount("fertilizer") > 0) {
@@ -262,6 +263,7 @@ public class Plant : MonoBehaviour {
                 RemovePlantingTool();
                 frame.SetActive(false);
                 LevelManager.instance.clickDelay = 0.5f;
+                break;
               }
             }
             else if (growStage == 1 && plantingTool.price == 0) {

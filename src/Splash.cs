@@ -73,7 +73,7 @@ public class Splash : MonoBehaviour {
 		yield return localFile;
 		texture2D = localFile.texture;
 
-		if (localFile != null && localFile.texture != null) {
+		if (localFile != null && localFile.error == null && texture2D != null) {
 			sprite = Sprite.Create (texture2D as Texture2D, new Rect (0, 0, texture2D.width, texture2D.height), Vector2.zero);
 		}
 

@@ -109,7 +109,7 @@ public class Task : MonoBehaviour {
 			ts.icon.GetComponent<Image> ().sprite = sprite;
 
 			if (sprite.rect.width > sprite.rect.height) {
-				ts.icon.transform.localScale = new Vector2 (1.0f * sprite.rect.height / sprite.rect.width, 1.0f);
+				ts.icon.transform.localScale = new Vector2 (1.0f, 1.0f * sprite.rect.height / sprite.rect.width);
 			} else {
 				ts.icon.transform.localScale = new Vector2 (1.0f * sprite.rect.width / sprite.rect.height, 1.0f);
 			}

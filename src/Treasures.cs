@@ -222,6 +222,7 @@ public class Treasures : MonoBehaviour
         GetComponentInChildren<UIAnimation>().Show();
         
         touch = false;
+        moving = false;
         this.init = false;
         
         foreach (TreasureTile tile in tiles)
@@ -328,7 +329,7 @@ public class Treasures : MonoBehaviour
     {
         Vector3 scale = go.transform.localScale;
         float t = 1;
-        while (t>1)
+        while (t>0)
         {
             t -= Time.deltaTime * 10;
             if (t < 0) t = 0;
@@ -400,7 +401,7 @@ public class Treasures : MonoBehaviour
         // The counter turns red once five or fewer moves remain.
         movesCount.color = moves>5?Color.green:Color.red;
 
-        if (Input.GetMouseButtonDown(0) && moves>0 && !nomoremoves.gameObject.activeSelf)
+        if (Input.GetMouseButtonDown(0) && moves>0 && !nomoremoves.gameObject.activeSelf && !moving)
         {
             touchPos = Input.mousePosition;
             touch = true;
