@@ -127,6 +127,34 @@ public class LevelTests : GameTest
 		Assert.Equal(0.25f, LM.HaveCloud(soil));
 		Cheat("hidefog:4");
 		Assert.Equal(0f, LM.HaveCloud(soil));
+		// A cloud gone to nothing on its sprite shows again when its cover comes back.
+		var cloud = new Cloud { obstacle = new ObstacleGroup(4), alpha = 0 };
+		var sprite = new GameObject("cloud").AddComponent<SpriteRenderer>();
+		cloud.Assign(sprite.gameObject);
+		Assert.False(sprite.enabled);
+		cloud.alpha = 1;
+		cloud.Update(0.1f);
+		Assert.True(sprite.enabled);
+	}
+
+	[Fact]
+	public void AHeroAtRestUnderCloudsShowsWhenTheyLift()
+	{
+		EnterCamp();
+		Cheat("nav:level1");
+		Run("wait 8");
+		// The elf waits under group 1; given a flat figure, it rests there with updates off.
+		var elf = GameObject.Find("elf").GetComponent<Hero>();
+		elf.impostor = new GameObject("impostor").AddComponent<SpriteRenderer>();
+		elf.impostor.gameObject.SetActive(false);
+		Run("wait 0.2");
+		elf.disableUpdate = true;
+		Run("wait 0.2");
+		Assert.True(elf.impostor.gameObject.activeSelf);
+		Assert.Equal(0f, elf.impostor.color.a);
+		Cheat("enablefog:1");
+		Assert.Equal("level1_elf_1", UI.gameData.currentDialog);
+		Assert.Equal(1f, elf.impostor.color.a);
 	}
 
 	[Fact]

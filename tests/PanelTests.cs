@@ -183,12 +183,19 @@ public class PanelTests : GameTest
 		Camp();
 		CloudVariables.Coins = 300;
 		int crystals = CloudVariables.Crystals, energy = CloudVariables.Energy;
+		// A screen's completion callback runs at its own close and not again when a purchase
+		// closes every bank screen.
+		int completed = 0;
+		UI.bankEnergy.Show(() => completed++);
+		Run("wait 1", "click BankEnergy/close", "wait 1");
+		Assert.Equal(1, completed);
 		Assert.Contains("Bank/com.rensato.mostarterpack/coinButton [button]", Run("click Currency/addCrystals", "wait 2", "screen"));
 		Run("click Bank/com.rensato.mostarterpack/coinButton", "wait 3");
 		Assert.Equal(50, CloudVariables.Coins);
 		Assert.Equal(crystals + 100, CloudVariables.Crystals);
 		Assert.Equal(energy + 100, CloudVariables.Energy);
 		Assert.Equal(20, UI.GetItemCount("fertilizer"));
+		Assert.Equal(1, completed);
 	}
 
 	[Fact]
@@ -258,6 +265,9 @@ public class PanelTests : GameTest
 		Assert.Contains("Treasures/movesCount \"150\"", s);
 		s = Run("press Treasures", "move 1500 540", "release", "wait 1", "screen");
 		Assert.Contains("Treasures/movesCount \"149\"", s);
+		// A second swipe while the first still moves the tiles is not taken.
+		s = Run("press Treasures", "move 300 540", "release", "press Treasures", "move 1500 540", "release", "wait 1", "screen");
+		Assert.Contains("Treasures/movesCount \"148\"", s);
 		var g = Find<Guid>("treasures");
 		g.Add("moves", "1");
 		Run("click Treasures/close", "wait 2", "click talk/continueButton", "wait 2", "tap treasures", "wait 2");

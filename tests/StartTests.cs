@@ -122,6 +122,9 @@ public class StartTests : GameTest
         string opts = Run(again, "wait 7", "click Menu/options", "wait 1", "screen");
         Assert.Contains("Options/fullscreenon [button]", opts);
         Assert.Contains("Options/cursoron [button]", opts);
+        // Opened a second time, a switch still acts once.
+        string twice = Run(again, "click Options/close", "wait 1", "click Menu/options", "wait 1", "click Options/fullscreenon");
+        Assert.Single(twice.Split('\n'), l => l.StartsWith("screen: 1920x1080"));
     }
 
     [Fact]
@@ -167,6 +170,15 @@ public class StartTests : GameTest
         string done = Run(again, "wait 2", "screen");
         Assert.Contains("scene camp", done);
         Assert.DoesNotContain("Loading/", done);
+        // A caller that fades in once sees the overlay full before it clears again.
+        Fader.Fadein();
+        bool full = false;
+        for (int f = 0; f < 30 && !full; f++)
+        {
+            EngineHost.Frame();
+            full = Fader.IsFadedin();
+        }
+        Assert.True(full);
     }
 
     [Fact]
@@ -204,6 +216,14 @@ public class StartTests : GameTest
         Assert.False(Music());
         Run(s, "click skip", "wait 3");
         Assert.True(Music());
+        // A second player, as a scene holding its own copy brings, goes and leaves the first one.
+        var player = MusicPlayer.instance;
+        var copy = new GameObject("MusicPlayer");
+        copy.AddComponent<AudioSource>();
+        copy.AddComponent<MusicPlayer>();
+        s.Run("wait 0.1");
+        Assert.True(copy == null);
+        Assert.Same(player, MusicPlayer.instance);
     }
 
     [Fact]
