@@ -305,7 +305,8 @@ public class Hero : MonoBehaviour {
 				if (maxAlpha > 0.5f)
 					maxAlpha = 1.0f;
 				prevMaxAlpha = maxAlpha;
-				SetAlpha(currentAlpha);
+				// A hero that has not faded yet (-1) stands at full alpha under the new cap.
+				SetAlpha(currentAlpha < 0 ? 1 : currentAlpha);
 				if (prevMaxAlpha == 1) {
 					guid.Add("activate");
 					GameUI.instance.ParseScript(scriptOnAppear);
