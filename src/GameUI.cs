@@ -1696,7 +1696,7 @@ public class GameUI : MonoBehaviour {
     /// 4 → 4*(300+800)-300 = 4100.
     /// </summary>
     int GetMaxExpForLvl(int lvl) {
-        return lvl * (300 + lvl * (int)(lvl / 2) * 100) - 300;
+        return lvl * (300 + lvl * (lvl / 2) * 100) - 300;
     }
 
     /// <summary>
