@@ -1560,8 +1560,7 @@ public class GameUI : MonoBehaviour {
     /// screen projection of the obstacle's bounds centre.
     /// </summary>
     public void AddLoot(EnergyObstacle obstacle) {
-        var center = new Vector3();
-        center = Camera.main.WorldToScreenPoint(obstacle.combinedBounds.center);
+        var center = Camera.main.WorldToScreenPoint(obstacle.combinedBounds.center);
         foreach (string l in obstacle.loot) {
             string[] c = l.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
             if (c.Length > 1) {
