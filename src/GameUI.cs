@@ -1254,7 +1254,6 @@ public class GameUI : MonoBehaviour {
                 Guid g = new Guid();
                 g.Assign(gs);
                 if (g.Contains("grow")) {
-                    DateTime tstart = DateTime.FromBinary(long.Parse(g.Get("start", "")));
                     DateTime tstop = DateTime.FromBinary(long.Parse(g.Get("start", ""))).AddMinutes(int.Parse(g.Get("max", "")));
                     if (DateTime.Compare(Backend.currentTime, tstop) < 0) {
                         TimeSpan ts = tstop - Backend.currentTime;
@@ -1263,7 +1262,6 @@ public class GameUI : MonoBehaviour {
                 }
                 if (g.Contains("currentSlots")) {
                     if (g.Contains("start0")) {
-                        DateTime tstart = DateTime.FromBinary(long.Parse(g.Get("start0", "")));
                         DateTime tstop = DateTime.FromBinary(long.Parse(g.Get("start0", ""))).AddSeconds(int.Parse(g.Get("max0", "")));
                         if (DateTime.Compare(Backend.currentTime, tstop) < 0) {
                             TimeSpan ts = tstop - Backend.currentTime;
@@ -1635,9 +1633,6 @@ public class GameUI : MonoBehaviour {
     /// tracked so a scene change can destroy it.
     /// </summary>
     public void AddProgressLabel(EnergyObstacle obstacle, UnityAction ev) {
-        var center = new Vector3();
-        center = obstacle.combinedBounds.center;
-
         Progress el = Instantiate(progressLabel);
         el.Show(ev, obstacle.energy, obstacle.combinedBounds.center);
 
