@@ -1542,9 +1542,9 @@ public class GameUI : MonoBehaviour {
             } else if (l == "star") {
                 lo.end = addLvl.transform.Find("star").transform.position;
             } else if (l == "coin") {
-                lo.end = addCoins.transform.transform.position;
+                lo.end = addCoins.transform.position;
             } else if (l == "crystal") {
-                lo.end = addCrystals.transform.transform.position;
+                lo.end = addCrystals.transform.position;
             } else {
                 lo.end = inventorybig.gameObject.activeSelf ? inventorybig.transform.position : inventory.transform.position;
             }
