@@ -424,7 +424,7 @@ public class GameUI : MonoBehaviour {
             float mindist = 10000;
             TaskPointer nh = null;
             List<Hero> hlist = LevelManager.instance.GetAvailableHeroes();
-            Vector3 hpos = hlist.Count > 0 ? hlist[0].transform.position : new Vector3(0, 0, 0);
+            Vector3 hpos = hlist.Count > 0 ? hlist[0].transform.position : Vector3.zero;
             LevelManager.instance.UpdateTaskPoints();
 
             foreach (TaskPointer tp in LevelManager.instance.taskPointers) {
@@ -1665,7 +1665,7 @@ public class GameUI : MonoBehaviour {
         el.amountDamage.text = obstacle.damage.ToString();
         el.pos = pos;
 
-        el.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        el.GetComponent<Image>().color = Color.white;
         if (ev != null)
             el.GetComponent<Button>().onClick.AddListener(ev);
 
