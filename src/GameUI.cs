@@ -422,7 +422,7 @@ public class GameUI : MonoBehaviour {
         // or interactive object checked next replaces this hint.
         if (hint) {
             float mindist = 10000;
-            TaskPointer nh = null;
+            TaskPointer nearest = null;
             List<Hero> hlist = LevelManager.instance.GetAvailableHeroes();
             Vector3 hpos = hlist.Count > 0 ? hlist[0].transform.position : Vector3.zero;
             LevelManager.instance.UpdateTaskPoints();
@@ -431,13 +431,13 @@ public class GameUI : MonoBehaviour {
                 if (tp.gameObject.activeSelf && tp.task == task) {
                     if ((hpos - tp.transform.position).magnitude < mindist) {
                         mindist = (hpos - tp.transform.position).magnitude;
-                        nh = tp;
+                        nearest = tp;
                     }
                 }
             }
 
-            if (nh != null) {
-                LevelManager.instance.ShowHint(nh.transform.position, Vector3.zero);
+            if (nearest != null) {
+                LevelManager.instance.ShowHint(nearest.transform.position, Vector3.zero);
             }
         }
 
