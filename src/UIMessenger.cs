@@ -51,7 +51,7 @@ public class TaskListSlot : MonoBehaviour
 
         if (!Data.tasks.ContainsKey(_task)) return;
 
-        DataTypes.Tasks task = (DataTypes.Tasks)Data.tasks[_task];
+        DataTypes.Tasks task = Data.tasks[_task];
         foreach (GameObject go in characters)
         {
             if (go.name != task.avatar)
@@ -78,7 +78,7 @@ public class TaskListSlot : MonoBehaviour
                 continue;
             }
             
-            GameObject go = Instantiate(rewardLabel.gameObject) as GameObject;
+            GameObject go = Instantiate(rewardLabel.gameObject);
             go.transform.Find("count").GetComponent<Text>().text = reward.Length > 1 ? " x " + reward[1] : "";
             go.name = reward[0];
             // The label name stores item and count so the click handler can read them back from
