@@ -58,11 +58,11 @@ public class TaskListSlot : MonoBehaviour
 				go.SetActive(false);
         }
 
-        foreach (Image cko in completeIcon)
+        foreach (Image typeIcon in completeIcon)
         {
             // Keeps the icon named after the task type, and hides every icon once the task is
             // completed.
-            if (cko.name != task.type | completed) cko.gameObject.SetActive(false);
+            if (typeIcon.name != task.type | completed) typeIcon.gameObject.SetActive(false);
         }
 
         // Rewards look like item:count pairs separated by commas, and energy entries are skipped.
