@@ -67,8 +67,8 @@ public class Task : MonoBehaviour {
 			Destroy (t.gameObject);
 		}
 
-		string[] split = task.requiements.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-		string[] split2 = task.crystals.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+		string[] requirements = task.requiements.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+		string[] prices = task.crystals.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
 
 		header.text = LocalizedString.Localize(_task);
 		taskIcon.sprite = avatar;
@@ -89,7 +89,7 @@ public class Task : MonoBehaviour {
 
 		string[] descSplit = task.descRequirements.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
 
-		foreach (string r in split) {
+		foreach (string r in requirements) {
 			int requiredCount = 1;
 			// "wood:3" requires 3, and a bare "wood" requires 1.
 			string[] itemCount = r.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
@@ -123,8 +123,8 @@ public class Task : MonoBehaviour {
 			// Prices go by position and stick at the last one: crystals "5,8" with three rows
 			// gives 5, 8, 8. An empty price list makes every price 0, so no buy buttons show.
 			int buyCount = 0;
-			if (n < split2.Length && n >= 0) {
-				buyCount = int.Parse(split2 [n]);
+			if (n < prices.Length && n >= 0) {
+				buyCount = int.Parse(prices [n]);
 			}
 			if (haveItem >= requiredCount) {
 				ts.icon.enabled = false;
@@ -174,8 +174,8 @@ public class Task : MonoBehaviour {
 				haveAll = false;
 			}
 			n++;
-			if (n >= split2.Length) {
-				n = split2.Length - 1;
+			if (n >= prices.Length) {
+				n = prices.Length - 1;
 			}
 		}
 
