@@ -158,9 +158,9 @@ public class InteractiveObject : MonoBehaviour {
 			var tooltip = GameUI.instance.treasuresTooltip;
 			// Places the shared tooltip at the screen point one unit above the object. It counts
 			// as visible up to 100 pixels beyond the screen edges.
-			var transform = Camera.main.WorldToScreenPoint(this.transform.position + Vector3.up * 1.0f);
-			tooltip.transform.position = transform;
-			bool visible = transform.x > -100 && transform.y > -100 && transform.x < Camera.main.pixelWidth + 100 && transform.y < Camera.main.pixelHeight + 100;
+			var screenPos = Camera.main.WorldToScreenPoint(transform.position + Vector3.up * 1.0f);
+			tooltip.transform.position = screenPos;
+			bool visible = screenPos.x > -100 && screenPos.y > -100 && screenPos.x < Camera.main.pixelWidth + 100 && screenPos.y < Camera.main.pixelHeight + 100;
 			if (visible) {
 				if (!tooltip.activeSelf) {
 					tooltip.SetActive(true);
