@@ -235,18 +235,18 @@ public class Hero : MonoBehaviour {
 		// A hero whose updates are already disabled shows its impostor at once, facing the idle
 		// direction with the usual tilt.
 		if (impostor != null && !impostor.gameObject.activeSelf && disableUpdate) {
-			var target = Vector3.forward;
+			var idleDirection = Vector3.forward;
 			// turnLeft picks Vector3.left and otherwise -forward, so the initial forward is always
 			// replaced.
 			if (!turnLeft)
-				target = -Vector3.forward;
+				idleDirection = -Vector3.forward;
 			else
-				target = Vector3.left;
-			transform.forward = target;
+				idleDirection = Vector3.left;
+			transform.forward = idleDirection;
 
 			impostor.gameObject.SetActive(true);
 			EnableSMRenderer(false);
-			transform.forward = target;
+			transform.forward = idleDirection;
 			// Tilts 15 degrees around the axis (1,0,-1), as the end of Update does.
 			transform.rotation = Quaternion.AngleAxis(15,(-Vector3.left - Vector3.forward)) * transform.rotation;
 		}
@@ -319,10 +319,10 @@ public class Hero : MonoBehaviour {
 		if (autoFollow != null && maxAlpha == 1 && !IsBusy()) {
 			// Aims for a point one unit from the followed object on the hero's side. It moves only
 			// when more than one unit from that point, and following turns off cloud checking.
-			var delta = autoFollow.transform.position + ((transform.position - autoFollow.transform.position).normalized * 1);
+			var followPoint = autoFollow.transform.position + ((transform.position - autoFollow.transform.position).normalized * 1);
 
-			if ((delta-transform.position).magnitude > 1) {
-				MoveTo(delta,false,null);
+			if ((followPoint-transform.position).magnitude > 1) {
+				MoveTo(followPoint,false,null);
 				checkCloud = false;
 			}
 		}
@@ -375,18 +375,18 @@ public class Hero : MonoBehaviour {
 			SetAlpha(currentAlpha + Time.deltaTime * 4);
 			if (canTurnNormal) {
 				if (autoTurn == null) {
-					var target = Vector3.forward;
+					var idleDirection = Vector3.forward;
 					if (!turnLeft)
-						target = -Vector3.forward;
+						idleDirection = -Vector3.forward;
 					else
-						target = Vector3.left;
-					transform.forward = Vector3.Slerp(transform.forward,target,Time.deltaTime * 10);
+						idleDirection = Vector3.left;
+					transform.forward = Vector3.Slerp(transform.forward,idleDirection,Time.deltaTime * 10);
 					// Once within 0.2 of the idle direction, the hero snaps to it. After more than
 					// a second there it clears busy, shows the impostor and disables further
 					// updates unless keepUpdating is set. The return skips the tilt and the
 					// arrival check this frame.
-					if ((transform.forward-target).magnitude < 0.2f && !disableUpdate) {
-						transform.forward = target;
+					if ((transform.forward-idleDirection).magnitude < 0.2f && !disableUpdate) {
+						transform.forward = idleDirection;
 						impostorTime += Time.deltaTime;
 						if (impostorTime > 1) {
 							busy = false;
@@ -394,7 +394,7 @@ public class Hero : MonoBehaviour {
 								impostor.gameObject.SetActive(true);
 								EnableSMRenderer(false);
 							}
-							transform.forward = target;
+							transform.forward = idleDirection;
 							if (!keepUpdating)
 								disableUpdate = true;
 							return;
