@@ -421,7 +421,7 @@ public class Hero : MonoBehaviour {
 		}
 
 		// Still more than one unit from the target: the hero fades out while delayTeleport is in
-		// 0..0.25, warps on the frame it crosses zero, and otherwise fades in at speed 3. For
+		// 0..0.25, warps on the frame it crosses zero, and otherwise fades in and walks at speed 3. For
 		// example, a hero still far away 0.75 seconds after MoveTo starts fading and jumps at 1
 		// second.
 		if ((target-transform.position).magnitude > 1) {
