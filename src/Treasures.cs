@@ -171,7 +171,7 @@ public class Treasures : MonoBehaviour
         }
         tiles.Clear();
 
-        GetComponentInChildren<UIAnimation>().Hide(new UnityEngine.Events.UnityAction(delegate ()
+        GetComponentInChildren<UIAnimation>().Hide(delegate ()
         {
             gameObject.SetActive(false);
             LevelManager.instance.clickDelay = 0.5f;
@@ -185,7 +185,7 @@ public class Treasures : MonoBehaviour
                 GameUI.instance.ShowDialog("camp_mage_portal_1");
                 guid.Add("camp_mage_portal_1");
             }
-        }), false);
+        }, false);
     }
 
     Guid guid;
@@ -204,7 +204,7 @@ public class Treasures : MonoBehaviour
             // class.
             for(int a=0;a<16;a++)
             {
-                GameObject slotInstance = Instantiate(slot) as GameObject;
+                GameObject slotInstance = Instantiate(slot);
                 slotInstance.SetActive(true);
 
                 slotInstance.transform.SetParent(content);
@@ -248,7 +248,7 @@ public class Treasures : MonoBehaviour
     void AddTile(int x, int y, int t)
     {
         TreasureTile stile = new TreasureTile();
-        stile.go = Instantiate(icons[t]) as GameObject;
+        stile.go = Instantiate(icons[t]);
         stile.go.SetActive(true);
         stile.go.transform.SetParent(gameObject.transform);
         stile.go.transform.position = content.GetChild(y*4+x).transform.position;
