@@ -553,8 +553,8 @@ public class Treasures : MonoBehaviour
         
         if(freeSlots.Count > 0)
         {
-            var freeSlots2 = freeSlots[UnityEngine.Random.Range(0, freeSlots.Count)];
-            AddTile(freeSlots2.x, freeSlots2.y,  0);
+            var freeSlot = freeSlots[UnityEngine.Random.Range(0, freeSlots.Count)];
+            AddTile(freeSlot.x, freeSlot.y,  0);
         }
         else
         {
