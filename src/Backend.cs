@@ -53,7 +53,7 @@ public class Backend : MonoBehaviour {
 		{
 			GUIStyle style = new GUIStyle();
 	        // Font size scales with camera width: 1920 pixels gives 96.
-	        style.fontSize = (int)(Camera.main.pixelWidth / 20);
+	        style.fontSize = Camera.main.pixelWidth / 20;
 	        style.normal.textColor = Color.magenta;
 	        float fps = (int)(1.0f / Time.unscaledDeltaTime);
 	        GUI.Label(new Rect(10, 10, 30, 30), fps.ToString(), style);
