@@ -25,24 +25,24 @@ public class Bank : MonoBehaviour {
 	public RectTransform viewportRect;
 	
 	UnityAction completeEvent = null;
-	Vector2 size1;
-	Vector2 size2;
+	Vector2 bankSize;
+	Vector2 simpleOfferSize;
 	/// <summary>
 	/// Saves the designed sizes before Show shrinks them, so more offers can restore them.
 	/// </summary>
 	void Start() {
 		if (bankRect != null) {
-			size1 = bankRect.sizeDelta;
+			bankSize = bankRect.sizeDelta;
 		}
 		if (simpleOfferRect != null) {
-			size2 = simpleOfferRect.sizeDelta;
+			simpleOfferSize = simpleOfferRect.sizeDelta;
 		}
 		instance = this;
 		gameObject.SetActive(false);
 		if (moreOffers != null) {
 			moreOffers.onClick.AddListener (() => {
-				simpleOfferRect.sizeDelta = size2;
-				bankRect.sizeDelta = size1;
+				simpleOfferRect.sizeDelta = simpleOfferSize;
+				bankRect.sizeDelta = bankSize;
 				moreOffers.gameObject.SetActive(false);
 				StartCoroutine(ShowSlots(extraSlots));
 			});
@@ -71,10 +71,10 @@ public class Bank : MonoBehaviour {
 		completeEvent = ev;
 
 		if (simpleOfferRect != null) {
-			simpleOfferRect.sizeDelta = new Vector2(940,size2.y);
+			simpleOfferRect.sizeDelta = new Vector2(940,simpleOfferSize.y);
 		}
 		if (bankRect != null) {	
-			bankRect.sizeDelta = new Vector2(viewportRect.rect.size.x,size1.y);	
+			bankRect.sizeDelta = new Vector2(viewportRect.rect.size.x,bankSize.y);	
 		}
 		if (moreOffers != null) {
 			moreOffers.gameObject.SetActive (true);
