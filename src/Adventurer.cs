@@ -313,7 +313,7 @@ public class Adventurer : MonoBehaviour {
 			secs = 59 - secs;
 
 			int c = (int)chest;
-			float cfc = chest - c;
+			float currentFill = chest - c;
 			// Earlier bars are full, the current bar shows the fraction, and later bars are empty.
 			// At 1.5 that gives 1, 0.5, 0, 0.
 			for (int i = 0; i < fill.Length; i++) {
@@ -322,7 +322,7 @@ public class Adventurer : MonoBehaviour {
 				} else if (i < c) {
 					fill [i].fillAmount = 1;
 				} else if (i == c) {
-					fill [i].fillAmount = cfc;
+					fill [i].fillAmount = currentFill;
 				}
 			}
 			if (mins > 0) {
