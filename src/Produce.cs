@@ -144,10 +144,10 @@ public class Produce : MonoBehaviour {
       // Scales the icon to keep the sprite's aspect ratio. A 200×100 sprite gets (1, 0.5), and a
       // 100×200 one gets (0.5, 1).
       if (sprite.rect.width > sprite.rect.height) {
-        image.transform.localScale = new Vector2(1, ((float)sprite.rect.height / (float)sprite.rect.width));
+        image.transform.localScale = new Vector2(1, sprite.rect.height / sprite.rect.width);
       }
       else {
-        image.transform.localScale = new Vector2(((float)sprite.rect.width / (float)sprite.rect.height), 1);
+        image.transform.localScale = new Vector2(sprite.rect.width / sprite.rect.height, 1);
       }
       go.transform.Find("count").gameObject.SetActive(false);
       go.transform.Find("find").gameObject.SetActive(false);
@@ -212,10 +212,10 @@ public class Produce : MonoBehaviour {
       Image image = go.transform.Find("icon").GetComponent<Image>();
       image.sprite = sprite;
       if (sprite.rect.width > sprite.rect.height) {
-        image.transform.localScale = new Vector2(1, ((float)sprite.rect.height / (float)sprite.rect.width));
+        image.transform.localScale = new Vector2(1, sprite.rect.height / sprite.rect.width);
       }
       else {
-        image.transform.localScale = new Vector2(((float)sprite.rect.width / (float)sprite.rect.height), 1);
+        image.transform.localScale = new Vector2(sprite.rect.width / sprite.rect.height, 1);
       }
 
       // An entry "wood:3" needs 3, and a bare "wood" needs 1. Owning at least that many makes the
