@@ -201,14 +201,14 @@ public class Produce : MonoBehaviour {
 
     // Each ingredient gets a copy of the item template, and its count label is linked to
     // UpdateItemCount with the amount needed.
-    foreach(string ingridient in product.recipe) {
-      string[] ingridients = ingridient.Split(new string[] {":"}, System.StringSplitOptions.RemoveEmptyEntries);
+    foreach(string entry in product.recipe) {
+      string[] parts = entry.Split(new string[] {":"}, System.StringSplitOptions.RemoveEmptyEntries);
       GameObject go = Instantiate(item);
       go.SetActive(true);
       go.transform.SetParent(recipe);
       go.transform.localScale = Vector3.one;
       go.transform.localPosition = Vector3.zero;
-      Sprite sprite = GameUI.instance.GetLootSprite(ingridients[0]);
+      Sprite sprite = GameUI.instance.GetLootSprite(parts[0]);
       Image image = go.transform.Find("icon").GetComponent<Image>();
       image.sprite = sprite;
       if (sprite.rect.width > sprite.rect.height) {
@@ -220,17 +220,17 @@ public class Produce : MonoBehaviour {
 
       // An entry "wood:3" needs 3, and a bare "wood" needs 1. Owning at least that many makes the
       // ingredient draggable to start production.
-      int maxCount = ingridients.Length >= 2 ? int.Parse(ingridients[1]) : 1;
-      int currentCount = GameUI.instance.GetItemCount(ingridients[0]);
+      int needCount = parts.Length >= 2 ? int.Parse(parts[1]) : 1;
+      int currentCount = GameUI.instance.GetItemCount(parts[0]);
 
       Text countText = go.transform.Find("count").GetComponent<Text>();
       countText.text = "";
-      countText.GetComponent<UpdateItemCount>().id = ingridients[0];
-      countText.GetComponent<UpdateItemCount>().needCount = maxCount;
-      go.transform.Find("find").gameObject.SetActive(maxCount > currentCount);
+      countText.GetComponent<UpdateItemCount>().id = parts[0];
+      countText.GetComponent<UpdateItemCount>().needCount = needCount;
+      go.transform.Find("find").gameObject.SetActive(needCount > currentCount);
       go.transform.Find("info").gameObject.SetActive(false);
 
-      if (maxCount <= currentCount) {
+      if (needCount <= currentCount) {
         ProduceButton pb = go.AddComponent<ProduceButton>();
         pb.arrow = go.transform.Find("arrow").gameObject;
         pb.arrow.SetActive(false);
@@ -246,7 +246,7 @@ public class Produce : MonoBehaviour {
           gameObject.SetActive(false);
           if (LevelManager.instance != null) {
             LevelManager.instance.clickDelay = 0.5f;
-            LevelManager.instance.ShowHint(site.transform.position, ingridients[0]);
+            LevelManager.instance.ShowHint(site.transform.position, parts[0]);
           }
         });
       }
@@ -301,12 +301,12 @@ public class Produce : MonoBehaviour {
           go.transform.Find("finish/count").GetComponent<Text>().text = state.speedupPrice.ToString();
 
           // Copies the loop index so each click handler keeps its own slot number.
-          int jj = i;
+          int slotIndex = i;
 
           go.transform.Find("finish").GetComponent<Button>().onClick.AddListener(() => {
             // If SpeedUp returns false, the panel closes with the main UI left hidden and the
             // earn-more message is shown.
-            if (!site.SpeedUp(jj)) {
+            if (!site.SpeedUp(slotIndex)) {
               Close(false);
               GameUI.instance.ShowMessageBox(LocalizedString.Localize("playgametoearnmore"), () => {
               });
@@ -317,7 +317,7 @@ public class Produce : MonoBehaviour {
           // Finished slots become buttons that collect the product through Take.
           if (state.complete) {
             go.AddComponent<Button>().onClick.AddListener(() => {
-              site.Take(jj);
+              site.Take(slotIndex);
               timeout = 0.0f;
             });
           }
