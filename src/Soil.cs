@@ -205,7 +205,7 @@ public class Soil : MonoBehaviour
 		int max = int.Parse (guid.Get ("max", ""));
 		float value = (float)span.TotalMilliseconds / 60.0f / 1000;
 		if (value > 0.0f) {
-			float ret = (float)value / (float)max;
+			float ret = value / max;
 			if (ret > 1.0f) {
 				ret = 1.0f;
 			}
