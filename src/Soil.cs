@@ -65,9 +65,9 @@ public class Soil : MonoBehaviour
 		// Tutorial flags such as sickleflax2, ship and potatocount are read and written on this
 		// separate Guid named DefaultSoil, never on the plot's own, after it is passed to
 		// GameUI.instance.AssignGuid.
-		Guid furnitureGuid = new Guid();
-		furnitureGuid.guid = "DefaultSoil";
-		GameUI.instance.AssignGuid(furnitureGuid);
+		Guid defaultSoil = new Guid();
+		defaultSoil.guid = "DefaultSoil";
+		GameUI.instance.AssignGuid(defaultSoil);
 
 		// An occupied plot ignores every new seed, and only a sickle on a crop whose GrowStage has
 		// reached 1.0 does anything; an empty plot ignores the sickle and fertilizer and plants
@@ -86,28 +86,28 @@ public class Soil : MonoBehaviour
 					guid.Remove ("max");
 
 					// TASKS
-					if (!furnitureGuid.Contains ("sickleflax2") && grew == "flax") {
+					if (!defaultSoil.Contains ("sickleflax2") && grew == "flax") {
 						// Each harvest step fires once, when the inventory holds at least 4 of
 						// that crop after this harvest; the flag added next stops it from
 						// repeating.
 						if (GameUI.instance.GetItemCount ("flax") >= 4) {
-							furnitureGuid.Add ("sickleflax2");
+							defaultSoil.Add ("sickleflax2");
 							GameUI.instance.plant.RemovePlantingTool();
 							GameUI.instance.ShowDialog ("camp_girl_5");
 						}
 					}
 
-					if (!furnitureGuid.Contains ("sicklemandragora") && grew == "mandragora") {
+					if (!defaultSoil.Contains ("sicklemandragora") && grew == "mandragora") {
 						if (GameUI.instance.GetItemCount ("mandragora") >= 4) {
-							furnitureGuid.Add ("sicklemandragora");
+							defaultSoil.Add ("sicklemandragora");
 							GameUI.instance.plant.RemovePlantingTool();
 							GameUI.instance.ShowDialog ("camp_mage_cauldron_2");
 						}
 					}
 
-					if (!furnitureGuid.Contains ("sicklepotato") && grew == "potato") {
+					if (!defaultSoil.Contains ("sicklepotato") && grew == "potato") {
 						if (GameUI.instance.GetItemCount ("potato") >= 4) {
-							furnitureGuid.Add ("sicklepotato");
+							defaultSoil.Add ("sicklepotato");
 							GameUI.instance.plant.RemovePlantingTool();
 							GameUI.instance.ShowDialog ("camp_mage_campfire_3");
 						}
@@ -125,14 +125,14 @@ public class Soil : MonoBehaviour
 		guid.Add ("grow", plant);
 		guid.Add ("max", "" + maxTime);
 
-		if (!furnitureGuid.Contains ("ship") && plant == "potato") {
+		if (!defaultSoil.Contains ("ship") && plant == "potato") {
 			// Counts potato plantings until the ship flag is set: the fourth planting stores "4",
 			// sets ship and shows the dialog, and after that this block is skipped.
-			int potatoCount = int.Parse (furnitureGuid.Contains ("potatocount") ? furnitureGuid.Get ("potatocount", "") : "0") + 1;
-			furnitureGuid.Add ("potatocount", "" + potatoCount);
+			int potatoCount = int.Parse (defaultSoil.Contains ("potatocount") ? defaultSoil.Get ("potatocount", "") : "0") + 1;
+			defaultSoil.Add ("potatocount", "" + potatoCount);
 
 			if (potatoCount >= 4) {
-				furnitureGuid.Add ("ship");
+				defaultSoil.Add ("ship");
 
 				GameUI.instance.plant.RemovePlantingTool();
 
@@ -140,8 +140,8 @@ public class Soil : MonoBehaviour
 			}
 		}
 
-		if (!furnitureGuid.Contains ("addedfertilizer") && plant == "flax") {
-			furnitureGuid.Add ("addedfertilizer");
+		if (!defaultSoil.Contains ("addedfertilizer") && plant == "flax") {
+			defaultSoil.Add ("addedfertilizer");
 
 			GameUI.instance.plant.RemovePlantingTool();
 
@@ -182,11 +182,11 @@ public class Soil : MonoBehaviour
 			});
 			if (plant != null) {
 				plant.SetActive(true);
-				System.DateTime start = System.DateTime.FromBinary (long.Parse (guid.Get ("start", ""))).AddMinutes(int.Parse(guid.Get ("max", "")));
-				if (System.DateTime.Compare(Backend.currentTime, start) >= 0) {
+				System.DateTime end = System.DateTime.FromBinary (long.Parse (guid.Get ("start", ""))).AddMinutes(int.Parse(guid.Get ("max", "")));
+				if (System.DateTime.Compare(Backend.currentTime, end) >= 0) {
 					return new System.TimeSpan(0);
 				}
-				return start.Subtract (Backend.currentTime);
+				return end.Subtract (Backend.currentTime);
 			}
 		}
 		return new System.TimeSpan(0);
@@ -247,10 +247,10 @@ public class Soil : MonoBehaviour
 				plant.SetActive(true);
 				// Picks one stage child: with 4 children and a value of 0.5, (int)(0.5 * 3) = 1
 				// selects the second child, and only a value of 1.0 reaches the last child.
-				int count = (int)((value) * (plant.transform.childCount - 1.0f));
+				int stage = (int)((value) * (plant.transform.childCount - 1.0f));
 				int n = 0;
 				foreach (Transform child in plant.transform) {
-					child.gameObject.SetActive(n == count);
+					child.gameObject.SetActive(n == stage);
 					n++;
 				}
 			}
