@@ -43,14 +43,14 @@ public class Bomb : MonoBehaviour
 
         // Holds the previous time, so the explosion fires only on the frame the timer crosses
         // zero.
-        var _time = time;
+        var previousTime = time;
 
         time -= Time.deltaTime;
         textMesh.gameObject.SetActive(time > 0);
         // The cast truncates, so 4.7 s shows 4 and the last second shows 0.
         textMesh.text = ((int)time).ToString();
 
-        if(time <= 0 && _time > 0)
+        if(time <= 0 && previousTime > 0)
         {
             GameUI.instance.RemoveItem("bomb", 1);
             fx.SetActive(true);
@@ -70,13 +70,13 @@ public class Bomb : MonoBehaviour
                     continue;
                 // Distance is measured on the ground plane only, and obstacles less than 2 units
                 // away are destroyed.
-                var zero = transform.position;
-                zero.y = 0;
+                var bombPos = transform.position;
+                bombPos.y = 0;
 
-                var eZero = e.transform.position;
-                eZero.y = 0;
+                var obstaclePos = e.transform.position;
+                obstaclePos.y = 0;
 
-                if ((eZero - zero).magnitude < 2)
+                if ((obstaclePos - bombPos).magnitude < 2)
                     LevelManager.instance.DestroyObstacle(e, false, true);
             }
         }
