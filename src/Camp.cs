@@ -12,7 +12,7 @@ public class Camp : MonoBehaviour
 {
     public static Camp instance;
     Guid guid;
-    List<GameObject> guids = new List<GameObject>();
+    List<GameObject> placed = new List<GameObject>();
 
     [SerializeField] public List<GameObject> templates;
     bool init;
@@ -49,11 +49,11 @@ public class Camp : MonoBehaviour
     {
         guid.Clear();
         // Example: placed objects named A and B save count=2, 1=A, 2=B.
-        guid.Add("count", guids.Count.ToString());
+        guid.Add("count", placed.Count.ToString());
         int i = 1;
-        foreach (var _e in guids)
+        foreach (var go in placed)
         {
-            guid.Add(i.ToString(), _e.name);
+            guid.Add(i.ToString(), go.name);
             i++;
         }
     }
@@ -77,7 +77,7 @@ public class Camp : MonoBehaviour
     public void RemoveObject(GameObject go)
     {
         // An object still being placed is not in the list and its item was never taken.
-        if (guids.Remove(go))
+        if (placed.Remove(go))
             GameUI.instance.AddItem(go.name);
         Save();
     }
@@ -87,7 +87,7 @@ public class Camp : MonoBehaviour
     /// </summary>
     public void PlaceObject(GameObject go, bool script = false)
     {
-        guids.Add(go);
+        placed.Add(go);
         GameUI.instance.RemoveItem(go.name, 1);
         GameUI.instance.AssignGuid(go.GetComponent<Guid>());
 
@@ -111,7 +111,7 @@ public class Camp : MonoBehaviour
             // Numbering counts placed objects whose name contains the template name, so with two
             // such objects the new one gets the template name plus 3.
             var cnt = 1;
-            foreach(var g in guids)
+            foreach(var g in placed)
             {
                 if (g.name.Contains(template.name))
                     cnt++;
