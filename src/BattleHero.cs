@@ -272,15 +272,15 @@ public class BattleHero : MonoBehaviour
     /// Clones the template after delay, puts it under the template's parent with the same local
     /// scale and position, and destroys the clone 2 s later.
     /// </summary>
-    private void SpawnFx(float delay, GameObject _fx)
+    private void SpawnFx(float delay, GameObject template)
     {
         StartCoroutine(waitThenCallback(delay, () =>
         {
-            GameObject fx = Instantiate(_fx);
+            GameObject fx = Instantiate(template);
             fx.SetActive(true);
-            fx.transform.SetParent(_fx.transform.parent);
-            fx.transform.localScale = _fx.transform.localScale;
-            fx.transform.localPosition = _fx.transform.localPosition;
+            fx.transform.SetParent(template.transform.parent);
+            fx.transform.localScale = template.transform.localScale;
+            fx.transform.localPosition = template.transform.localPosition;
             Destroy(fx, 2);
         }));
     }
