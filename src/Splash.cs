@@ -63,7 +63,7 @@ public class Splash : MonoBehaviour {
 	public IEnumerator LoadSprite(string filename, UnityAction<Sprite> fnc)
 	{
 		string url;
-		Texture texture2D = null;
+		Texture2D texture2D = null;
 		Sprite sprite = null;
 
 		string filepath = Path.Combine(Application.streamingAssetsPath, filename);
@@ -74,7 +74,7 @@ public class Splash : MonoBehaviour {
 		texture2D = localFile.texture;
 
 		if (localFile != null && localFile.error == null && texture2D != null) {
-			sprite = Sprite.Create (texture2D as Texture2D, new Rect (0, 0, texture2D.width, texture2D.height), Vector2.zero);
+			sprite = Sprite.Create (texture2D, new Rect (0, 0, texture2D.width, texture2D.height), Vector2.zero);
 		}
 
 		// The callback runs even when the sprite is null, and LoadNextSplash treats a null sprite
