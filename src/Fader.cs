@@ -57,7 +57,6 @@ void Awake() {
         instance = this;
         DontDestroyOnLoad(gameObject);
 
-        instance = this;
         cg = GetComponent<CanvasGroup>();
         cg.alpha = 1f;
         fade = true;
