@@ -260,7 +260,6 @@ public class Plant : MonoBehaviour {
 
               if (GameUI.instance.GetItemCount("fertilizer") <= 0) {
                 RemovePlantingTool();
-                RemovePlantingTool();
                 frame.SetActive(false);
                 LevelManager.instance.clickDelay = 0.5f;
                 break;
