@@ -201,8 +201,8 @@ public class Produce : MonoBehaviour {
 
     // Each ingredient gets a copy of the item template, and its count label is linked to
     // UpdateItemCount with the amount needed.
-    foreach(string entry in product.recipe) {
-      string[] parts = entry.Split(new string[] {":"}, System.StringSplitOptions.RemoveEmptyEntries);
+    foreach(string ingredient in product.recipe) {
+      string[] parts = ingredient.Split(new string[] {":"}, System.StringSplitOptions.RemoveEmptyEntries);
       GameObject go = Instantiate(item);
       go.SetActive(true);
       go.transform.SetParent(recipe);
