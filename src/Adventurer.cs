@@ -1,6 +1,6 @@
 /*
  * Runs the timed chest screen, where four chests unlock one by one as play time builds up. All
- * progress is kept as keys in a Guid component. UpdateTime adds Time.deltaTime on every call, so
+ * progress is kept as keys in a Guid component. UpdateTime adds twice Time.deltaTime on every call, so
  * it expects to run once per frame. It sets up the key store once, then adds play time, marks
  * chests ready and makes them wobble, and redraws the timer, fill bars and caption while the
  * screen is shown. Clicking a ready chest pays out the loot encoded in that chest's GameObject
